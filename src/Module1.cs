@@ -6,6 +6,7 @@ using System.Runtime.InteropServices;
 using System.Runtime.ConstrainedExecution;
 using System.Security;
 using System.Threading;
+using b = CrtImplementationDetails;
 
 internal unsafe partial class Module1
 {
@@ -42,13 +43,14 @@ internal unsafe partial class Module1
 	internal static uint __exit_list_size_app_domain;
 
 	/// <summary>
-	/// This is the start of the app-domain exit list, stored encoded.
+	/// This is the start of the app-domain exit list, stored encoded. Its entries are function
+	/// pointers; the list is typed void** because Mono aborts on a pointer to a function pointer.
 	/// </summary>
 	[FixedAddressValueType]
-	internal static delegate*<void>* __onexitbegin_app_domain;
+	internal static void** __onexitbegin_app_domain;
 
 	[FixedAddressValueType]
-	internal static delegate*<void>* __onexitend_app_domain;
+	internal static void** __onexitend_app_domain;
 
 	/// <summary>
 	/// This holds a raw GCHandle pointer; null means no lock handle.
@@ -104,6 +106,7 @@ internal unsafe partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void* @new(uint p0);
 
+	[DllImport("??2@.libvcruntime.lib", CallingConvention = CallingConvention.Cdecl, EntryPoint = "??2@", ExactSpelling = false, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	internal static extern void* Allocate(uint p0);
@@ -2749,7 +2752,7 @@ internal unsafe partial class Module1
 			IntPtr intPtr = Marshal.AllocHGlobal(128);
 			// The list start is stored encoded, as EncodePointer returns it. It must be passed
 			// through DecodePointer before use.
-			hc = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+			hc = (void**)EncodePointer(intPtr.ToPointer());
 			// Start equal to end means the exit list is empty.
 			hd = hc;
 			hb = 32u;
@@ -2768,7 +2771,7 @@ internal unsafe partial class Module1
 			// This is the app-domain list, with the same 32 slots in 128 bytes. begin equals end,
 			// so the list is empty.
 			IntPtr intPtr = Marshal.AllocHGlobal(128);
-			__onexitbegin_app_domain = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+			__onexitbegin_app_domain = (void**)EncodePointer(intPtr.ToPointer());
 			__onexitend_app_domain = __onexitbegin_app_domain;
 			__exit_list_size_app_domain = 32u;
 		}
