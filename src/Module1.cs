@@ -1031,8 +1031,7 @@ internal unsafe partial class Module1
 		}
 		*ppPlanes = (float*)Allocate(count);
 		*pnPlanes = cplanes.Length;
-		// The pointer is widened from a 32-bit int, so this code assumes 32-bit pointers.
-		IntPtr intPtr = new IntPtr(*(int*)ppPlanes);
+		IntPtr intPtr = new IntPtr(*ppPlanes);
 		Marshal.Copy(cplanes, 0, intPtr, cplanes.Length);
 		return 0;
 	}
@@ -1062,7 +1061,7 @@ internal unsafe partial class Module1
 		}
 		*ppAngles = (float*)Allocate(count);
 		*pnAngles = gangles.Length;
-		IntPtr intPtr = new IntPtr(*(int*)ppAngles);
+		IntPtr intPtr = new IntPtr(*ppAngles);
 		Marshal.Copy(gangles, 0, intPtr, gangles.Length);
 		return 0;
 	}
@@ -1888,7 +1887,7 @@ internal unsafe partial class Module1
 		}
 		*ppPlanes = (float*)Allocate(count);
 		*pnPlanes = cplanes.Length;
-		IntPtr intPtr = new IntPtr(*(int*)ppPlanes);
+		IntPtr intPtr = new IntPtr(*ppPlanes);
 		Marshal.Copy(cplanes, 0, intPtr, cplanes.Length);
 		return 0;
 	}
@@ -1919,7 +1918,7 @@ internal unsafe partial class Module1
 		}
 		*ppAngles = (float*)Allocate(count);
 		*pnAngles = gangles.Length;
-		IntPtr intPtr = new IntPtr(*(int*)ppAngles);
+		IntPtr intPtr = new IntPtr(*ppAngles);
 		Marshal.Copy(gangles, 0, intPtr, gangles.Length);
 		return 0;
 	}
@@ -2021,7 +2020,7 @@ internal unsafe partial class Module1
 		}
 		*ppPlanes = (float*)Allocate(count);
 		*pnPlanes = cplanes.Length;
-		IntPtr intPtr = new IntPtr(*(int*)ppPlanes);
+		IntPtr intPtr = new IntPtr(*ppPlanes);
 		Marshal.Copy(cplanes, 0, intPtr, cplanes.Length);
 		return 0;
 	}
@@ -2051,7 +2050,7 @@ internal unsafe partial class Module1
 		}
 		*ppAngles = (float*)Allocate(count);
 		*pnAngles = gangles.Length;
-		IntPtr intPtr = new IntPtr(*(int*)ppAngles);
+		IntPtr intPtr = new IntPtr(*ppAngles);
 		Marshal.Copy(gangles, 0, intPtr, gangles.Length);
 		return 0;
 	}
