@@ -83,3 +83,16 @@ public class Luminaire : IEulumdat2
 		set => TenderTexts[langid] = value;
 	}
 }
+
+/// <summary>
+/// One equipment of the caller's luminaire.
+/// </summary>
+public class Equipment : IEulumdatEquipment
+{
+	public int NrLamps { get; set; }
+	public string LampType { get; set; }
+	public double TotalFlux { get; set; }
+	public string LampColor { get; set; }
+	public int ColorRenderingIndex { get; set; }
+	public double TotalPower { get; set; }
+}
