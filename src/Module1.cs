@@ -1656,8 +1656,9 @@ internal unsafe partial class Module1
 
 	private unsafe static uint GetPointerCount(std.w* f)
 	{
-		// The span divided by 4 gives the count of 4-byte pointers. Example: 12 bytes give 3.
-		return (uint)((byte*)f->Rep - (byte*)f->First) >> 2;
+		// The span divided by the pointer size gives the count. Example: 24 bytes of 8-byte
+		// pointers give 3.
+		return (uint)((byte*)f->Rep - (byte*)f->First) / (uint)sizeof(void*);
 	}
 
 	/// <summary>
