@@ -115,14 +115,11 @@ internal unsafe partial class Module1
 		for (StdEquipment* ptr = f->First; ptr != f->Rep; ptr = (StdEquipment*)((byte*)ptr + 80))
 		{
 			hp(dst, ptr);
+			oo(ptr, 0u);
 			dst = (StdEquipment*)((byte*)dst + 80);
 		}
 		if (f->First != null)
 		{
-			for (StdEquipment* ptr = f->First; ptr != f->Rep; ptr = (StdEquipment*)((byte*)ptr + 80))
-			{
-				oo(ptr, 0u);
-			}
 			delete(f->First);
 		}
 		f->First = first;

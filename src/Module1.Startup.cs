@@ -133,13 +133,7 @@ internal unsafe partial class Module1
 	[SecurityCritical]
 	private unsafe static void _app_exit_callback()
 	{
-		void** begin = (void**)DecodePointer(__onexitbegin_app_domain);
-		if (begin != null)
-		{
-			RunExitList(begin, (void**)DecodePointer(__onexitend_app_domain));
-			__onexitbegin_app_domain = null;
-			__onexitend_app_domain = null;
-		}
+		RunExitList(ref __onexitbegin_app_domain, ref __onexitend_app_domain);
 		ExitLockReference();
 	}
 
@@ -149,23 +143,23 @@ internal unsafe partial class Module1
 	[SecurityCritical]
 	private unsafe static void _exit_callback()
 	{
-		void** begin = (void**)DecodePointer(hc);
-		if (begin != null)
-		{
-			RunExitList(begin, (void**)DecodePointer(hd));
-			hc = null;
-			hd = null;
-		}
+		RunExitList(ref hc, ref hd);
 		ExitLockReference();
 	}
 
 	/// <summary>
-	/// Calls the entries of an exit list, newest first, then frees the list as it was allocated.
+	/// Calls the entries of an exit list, newest first, then frees the list as it was allocated
+	/// and leaves it empty. Start and end are stored encoded.
 	/// </summary>
 	[SecurityCritical]
-	private unsafe static void RunExitList(void** begin, void** end)
+	private unsafe static void RunExitList(ref void** encodedBegin, ref void** encodedEnd)
 	{
-		while (--end >= begin)
+		void** begin = (void**)DecodePointer(encodedBegin);
+		if (begin == null)
+		{
+			return;
+		}
+		for (void** end = (void**)DecodePointer(encodedEnd); --end >= begin;)
 		{
 			if (*end != null)
 			{
@@ -173,6 +167,8 @@ internal unsafe partial class Module1
 			}
 		}
 		Marshal.FreeHGlobal(new IntPtr(begin));
+		encodedBegin = null;
+		encodedEnd = null;
 	}
 
 	/// <summary>
