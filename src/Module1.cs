@@ -383,7 +383,7 @@ internal unsafe partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void Sleep(uint p0);
 
-	[DllImport("_exit.libucrt.lib", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_exit", ExactSpelling = false, SetLastError = true)]
+	[DllImport("_cexit.libucrt.lib", CallingConvention = CallingConvention.Cdecl, EntryPoint = "_cexit", ExactSpelling = false, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern void _cexit();
