@@ -2625,12 +2625,12 @@ internal unsafe partial class Module1
 	[DebuggerStepThrough]
 	private unsafe static void FreeHandle(bv* f)
 	{
-		// The handle is rebuilt from the stored 32-bit value and freed. The slot is then zeroed so
+		// The handle is rebuilt from the stored pointer and freed. The slot is then zeroed so
 		// a stale handle is never reused.
-		IntPtr intPtr = new IntPtr(*(int*)f);
+		IntPtr intPtr = new IntPtr(*(void**)f);
 		GCHandle result = (GCHandle)intPtr;
 		result.Free();
-		*(int*)f = 0;
+		*(void**)f = null;
 	}
 
 	[SecurityCritical]
@@ -2638,7 +2638,7 @@ internal unsafe partial class Module1
 	private unsafe static bv* SetHandleTarget(bv* f, string t)
 	{
 		// Only the target is replaced; the handle itself stays the same for the life of f.
-		IntPtr intPtr = new IntPtr(*(int*)f);
+		IntPtr intPtr = new IntPtr(*(void**)f);
 		GCHandle result = (GCHandle)intPtr;
 		result.Target = t;
 		return f;
@@ -2647,7 +2647,7 @@ internal unsafe partial class Module1
 	[SecuritySafeCritical]
 	private unsafe static string GetHandleTarget(bv* f)
 	{
-		IntPtr intPtr = new IntPtr(*(int*)f);
+		IntPtr intPtr = new IntPtr(*(void**)f);
 		GCHandle result = (GCHandle)intPtr;
 		// The target is always a string here, because SetHandleTarget only ever stores strings.
 		return (string)result.Target;
