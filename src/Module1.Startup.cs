@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security;
-using b = CrtImplementationDetails;
+using CrtImplementationDetails;
 
 internal unsafe partial class Module1
 {
@@ -60,7 +60,7 @@ internal unsafe partial class Module1
 	[SecuritySafeCritical]
 	static Module1()
 	{
-		b.LanguageSupport languageSupport;
+		LanguageSupport languageSupport;
 		ConstructLanguageSupport(&languageSupport);
 		try
 		{
@@ -105,7 +105,7 @@ internal unsafe partial class Module1
 	/// load the library there.
 	/// </summary>
 	[SecurityCritical]
-	private unsafe static void rs(b.LanguageSupport* f)
+	private unsafe static void rs(LanguageSupport* f)
 	{
 		isDefaultDomain = AppDomain.CurrentDomain.IsDefaultAppDomain();
 		if (NeedsInitialization())

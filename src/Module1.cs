@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 using System.Runtime.ConstrainedExecution;
 using System.Security;
 using System.Threading;
-using b = CrtImplementationDetails;
+using CrtImplementationDetails;
 
 internal unsafe partial class Module1
 {
@@ -18,22 +18,22 @@ internal unsafe partial class Module1
 	internal static int uninitialized;
 
 	[FixedAddressValueType]
-	internal static b.Progress.State stateA;
+	internal static Progress.State stateA;
 
 	[FixedAddressValueType]
 	internal static bool isDefaultDomain;
 
 	[FixedAddressValueType]
-	internal static b.Progress.State stateB;
+	internal static Progress.State stateB;
 
 	[FixedAddressValueType]
 	internal static int initialized;
 
 	[FixedAddressValueType]
-	internal static b.Progress.State stateC;
+	internal static Progress.State stateC;
 
 	[FixedAddressValueType]
-	internal static b.Progress.State stateD;
+	internal static Progress.State stateD;
 
 	/// <summary>
 	/// This records the slot count of the app-domain exit list; it is set to 32 when the list is
@@ -2367,22 +2367,22 @@ internal unsafe partial class Module1
 
 	private static void ThrowNestedModuleLoadException(Exception innerException, Exception nestedException)
 	{
-		throw new b.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+		throw new ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
 	}
 
 	private static void ThrowModuleLoadException(string errorMessage)
 	{
-		throw new b.ModuleLoadException(errorMessage);
+		throw new ModuleLoadException(errorMessage);
 	}
 
 	private static void ThrowModuleLoadException(string errorMessage, Exception innerException)
 	{
-		throw new b.ModuleLoadException(errorMessage, innerException);
+		throw new ModuleLoadException(errorMessage, innerException);
 	}
 
 	private static void RegisterModuleUninitializer(EventHandler handler)
 	{
-		b.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+		ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
 	}
 
 	[SecuritySafeCritical]
@@ -2440,26 +2440,26 @@ internal unsafe partial class Module1
 
 	private static void ResetStateC()
 	{
-		stateC = default(b.Progress.State);
+		stateC = default(Progress.State);
 	}
 
 	private static void ResetStateB()
 	{
-		stateB = default(b.Progress.State);
+		stateB = default(Progress.State);
 	}
 
 	private static void ResetStateD()
 	{
-		stateD = default(b.Progress.State);
+		stateD = default(Progress.State);
 	}
 
 	private static void ResetStateA()
 	{
-		stateA = default(b.Progress.State);
+		stateA = default(Progress.State);
 	}
 
 	[SecurityCritical]
-	private unsafe static void InitializeDefaultAppDomain(b.LanguageSupport* f)
+	private unsafe static void InitializeDefaultAppDomain(LanguageSupport* f)
 	{
 		// The message is set before re runs, so a failure there is reported as a default-appdomain
 		// failure.
@@ -2469,7 +2469,7 @@ internal unsafe partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	private unsafe static void RegisterUnloadHandler(b.LanguageSupport* f)
+	private unsafe static void RegisterUnloadHandler(LanguageSupport* f)
 	{
 		// The message is set before the handler is registered, so a failure names the registration
 		// step.
@@ -2525,7 +2525,7 @@ internal unsafe partial class Module1
 	[SecurityCritical]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[DebuggerStepThrough]
-	private unsafe static void CleanupAfterFailure(b.LanguageSupport* f, Exception innerException)
+	private unsafe static void CleanupAfterFailure(LanguageSupport* f, Exception innerException)
 	{
 		try
 		{
@@ -2549,14 +2549,14 @@ internal unsafe partial class Module1
 	}
 
 	[SecurityCritical]
-	private unsafe static b.LanguageSupport* ConstructLanguageSupport(b.LanguageSupport* f)
+	private unsafe static LanguageSupport* ConstructLanguageSupport(LanguageSupport* f)
 	{
 		AllocateHandle((bv*)f);
 		return f;
 	}
 
 	[SecurityCritical]
-	private unsafe static void DestroyLanguageSupport(b.LanguageSupport* f)
+	private unsafe static void DestroyLanguageSupport(LanguageSupport* f)
 	{
 		FreeHandle((bv*)f);
 	}
@@ -2564,7 +2564,7 @@ internal unsafe partial class Module1
 	[SecurityCritical]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[DebuggerStepThrough]
-	private unsafe static void InitializeLanguageSupport(b.LanguageSupport* f)
+	private unsafe static void InitializeLanguageSupport(LanguageSupport* f)
 	{
 		// The flag records whether the reference count was raised, so the catch blocks undo the
 		// increment only when it happened.
@@ -2782,7 +2782,7 @@ internal unsafe partial class Module1
 	[DebuggerStepThrough]
 	private static ModuleHandle GetThisModuleHandle()
 	{
-		return typeof(b.ThisModule).Module.ModuleHandle;
+		return typeof(ThisModule).Module.ModuleHandle;
 	}
 
 	[SecurityCritical]

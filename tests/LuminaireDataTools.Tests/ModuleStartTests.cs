@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using Xunit;
-using b = CrtImplementationDetails;
+using CrtImplementationDetails;
 
 namespace Dial.Ralneren.LuminaireData.LuminaireDataTools.Tests;
 
@@ -27,7 +27,7 @@ public unsafe class ModuleStartTests
 	public void ModuleStartsOnceUsedAndShutsDownOnceOnUnload()
 	{
 		Assert.Equal(1, Module1.initialized);
-		b.ModuleUninitializer uninitializer = b.ModuleUninitializer._ModuleUninitializer;
+		ModuleUninitializer uninitializer = ModuleUninitializer._ModuleUninitializer;
 		Assert.Contains(uninitializer.ToArray(), handler => ((EventHandler)handler).Method.Name == "OnDomainUnload");
 		Assert.True(Module1.__onexitbegin_app_domain != null);
 		Assert.True(Module1.hc != null);
@@ -38,7 +38,7 @@ public unsafe class ModuleStartTests
 		Append(ref Module1.hd, &ProcessExit);
 		uninitializer.AddHandler((s, e) => Log.Add("handler 1"));
 		uninitializer.AddHandler((s, e) => Log.Add("handler 2"));
-		MethodInfo unload = typeof(b.ModuleUninitializer).GetMethod("SingletonDomainUnload", BindingFlags.NonPublic | BindingFlags.Instance);
+		MethodInfo unload = typeof(ModuleUninitializer).GetMethod("SingletonDomainUnload", BindingFlags.NonPublic | BindingFlags.Instance);
 
 		unload.Invoke(uninitializer, new object[] { AppDomain.CurrentDomain, EventArgs.Empty });
 		Assert.Equal(new[] { "handler 2", "handler 1", "app exit 2", "app exit 1", "process exit" }, Log);
