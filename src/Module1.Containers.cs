@@ -6,7 +6,7 @@ internal unsafe partial class Module1
 	/// Tidies a string: when built and on the heap, the first newSize chars go back into the
 	/// inline buffer and the heap buffer is freed. The string is then inline with newSize chars.
 	/// </summary>
-	private unsafe static void ke(std.o* f, bool built, uint newSize)
+	private unsafe static void ke(std.WideString* f, bool built, uint newSize)
 	{
 		if (built && 8 <= f->Capacity)
 		{
@@ -26,7 +26,7 @@ internal unsafe partial class Module1
 	/// Assigns count chars from ptr. Past the capacity, a heap buffer with room for count chars and
 	/// the terminator replaces the old storage.
 	/// </summary>
-	private unsafe static std.o* kf(std.o* f, char* ptr, uint count)
+	private unsafe static std.WideString* kf(std.WideString* f, char* ptr, uint count)
 	{
 		char* buffer;
 		if (count > f->Capacity)
@@ -53,7 +53,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Assigns at most count chars of right, from pos on; uint.MaxValue takes all the rest.
 	/// </summary>
-	private unsafe static std.o* kf(std.o* f, std.o* right, uint pos, uint count)
+	private unsafe static std.WideString* kf(std.WideString* f, std.WideString* right, uint pos, uint count)
 	{
 		uint rest = right->Size - pos;
 		if (count > rest)
@@ -68,7 +68,7 @@ internal unsafe partial class Module1
 	/// Resizes the equipment vector to count records. Records past count are destroyed; new ones
 	/// have Key 0, empty strings and zero numbers.
 	/// </summary>
-	private unsafe static void ns(std.v* f, uint count)
+	private unsafe static void ns(std.EquipmentVector* f, uint count)
 	{
 		uint size = (uint)(((byte*)f->Rep - (byte*)f->First) / 80);
 		StdEquipment* end = (StdEquipment*)((byte*)f->First + count * 80);
@@ -101,7 +101,7 @@ internal unsafe partial class Module1
 	/// Makes room for count more records: the records are copied into new storage, half as large
 	/// again or as large as needed, and the old ones are destroyed and their block freed.
 	/// </summary>
-	private unsafe static void nz(std.v* f, uint count)
+	private unsafe static void nz(std.EquipmentVector* f, uint count)
 	{
 		uint size = (uint)(((byte*)f->Rep - (byte*)f->First) / 80);
 		uint capacity = (uint)(((byte*)f->Last - (byte*)f->First) / 80);

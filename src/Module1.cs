@@ -178,7 +178,7 @@ internal unsafe partial class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern int GetUgrSolidAngleJunction(Dial.Ralneren.LuminairePutInGraphs.IBasicLightDistribution* p0, std.o* p1, std.o* p2, std.o* p3, std.o* p4);
+	internal static extern int GetUgrSolidAngleJunction(Dial.Ralneren.LuminairePutInGraphs.IBasicLightDistribution* p0, std.WideString* p1, std.WideString* p2, std.WideString* p3, std.WideString* p4);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -214,16 +214,16 @@ internal unsafe partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal static extern int ReadLdtContent(std.o* p0, Dial.Ralneren.LuminairePutInGraphs.IEulumdat* p1);
+	internal static extern int ReadLdtContent(std.WideString* p0, Dial.Ralneren.LuminairePutInGraphs.IEulumdat* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern bool IsPureAsciiText(std.o* p0);
+	internal static extern bool IsPureAsciiText(std.WideString* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern int CalculateLuminanceDiagram(Dial.Ralneren.LuminairePutInGraphs.IBasicPhotometricData* p0, Dial.Ralneren.LuminairePutInGraphs.UGRDiagSettings* p1, std.o* p2);
+	internal static extern int CalculateLuminanceDiagram(Dial.Ralneren.LuminairePutInGraphs.IBasicPhotometricData* p0, Dial.Ralneren.LuminairePutInGraphs.UGRDiagSettings* p1, std.WideString* p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -231,7 +231,7 @@ internal unsafe partial class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern int CalculateLuminanceDiagram(Dial.Ralneren.LuminairePutInGraphs.IBasicPhotometricData* p0, Dial.Ralneren.LuminairePutInGraphs.LuminanceDiagSettings* p1, std.o* p2);
+	internal static extern int CalculateLuminanceDiagram(Dial.Ralneren.LuminairePutInGraphs.IBasicPhotometricData* p0, Dial.Ralneren.LuminairePutInGraphs.LuminanceDiagSettings* p1, std.WideString* p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -239,7 +239,7 @@ internal unsafe partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal static extern int CalculateConeIntensityDiagram(Dial.Ralneren.LuminairePutInGraphs.IBasicLightDistribution* p0, Dial.Ralneren.LuminairePutInGraphs.ConeDiagSettings* p1, std.o* p2);
+	internal static extern int CalculateConeIntensityDiagram(Dial.Ralneren.LuminairePutInGraphs.IBasicLightDistribution* p0, Dial.Ralneren.LuminairePutInGraphs.ConeDiagSettings* p1, std.WideString* p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -247,7 +247,7 @@ internal unsafe partial class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern int CalculateLvkDiagram(Dial.Ralneren.LuminairePutInGraphs.IBasicLightDistribution* p0, Dial.Ralneren.LuminairePutInGraphs.CartLVKSettings* p1, std.o* p2);
+	internal static extern int CalculateLvkDiagram(Dial.Ralneren.LuminairePutInGraphs.IBasicLightDistribution* p0, Dial.Ralneren.LuminairePutInGraphs.CartLVKSettings* p1, std.WideString* p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -255,7 +255,7 @@ internal unsafe partial class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern int CalculateLvkDiagram(Dial.Ralneren.LuminairePutInGraphs.IBasicLightDistribution* p0, Dial.Ralneren.LuminairePutInGraphs.PolarLVKSettings* p1, std.o* p2);
+	internal static extern int CalculateLvkDiagram(Dial.Ralneren.LuminairePutInGraphs.IBasicLightDistribution* p0, Dial.Ralneren.LuminairePutInGraphs.PolarLVKSettings* p1, std.WideString* p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -346,7 +346,7 @@ internal unsafe partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern bool CalculateLightComponents(Dial.Ralneren.LuminairePutInGraphs.Calculations.UtilizationCalc* p0, std.bq* p1);
+	internal static extern bool CalculateLightComponents(Dial.Ralneren.LuminairePutInGraphs.Calculations.UtilizationCalc* p0, std.DoubleVector* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -398,7 +398,7 @@ internal unsafe partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void terminate();
 
-	private unsafe static string ToManagedString(std.o* s)
+	private unsafe static string ToManagedString(std.WideString* s)
 	{
 		// An empty string returns early, so no buffer is read when Size is 0.
 		if (s->Size == 0)
@@ -438,35 +438,35 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int SetFamily(Dial.Ralneren.LuminaireData.LuminaireDataTools.Eulumdat2Adapter* f, std.o* newVal)
+	private unsafe static int SetFamily(Dial.Ralneren.LuminaireData.LuminaireDataTools.Eulumdat2Adapter* f, std.WideString* newVal)
 	{
 		IntPtr pUnk = new IntPtr((void*)f->mp_pIEul2);
 		((Dial.Ralneren.LuminaireData.LuminaireDataTools.IEulumdat2)Marshal.GetObjectForIUnknown(pUnk)).Family = ToManagedString(newVal);
 		return 0;
 	}
 
-	private unsafe static int SetDescriptionText(Dial.Ralneren.LuminaireData.LuminaireDataTools.Eulumdat2Adapter* f, ushort langid, std.o* newVal)
+	private unsafe static int SetDescriptionText(Dial.Ralneren.LuminaireData.LuminaireDataTools.Eulumdat2Adapter* f, ushort langid, std.WideString* newVal)
 	{
 		IntPtr pUnk = new IntPtr((void*)f->mp_pIEul2);
 		((Dial.Ralneren.LuminaireData.LuminaireDataTools.IEulumdat2)Marshal.GetObjectForIUnknown(pUnk)).set_DescriptionText(langid, ToManagedString(newVal));
 		return 0;
 	}
 
-	private unsafe static int SetLocalizedText(Dial.Ralneren.LuminaireData.LuminaireDataTools.Eulumdat2Adapter* f, ushort langid, std.o* newVal)
+	private unsafe static int SetLocalizedText(Dial.Ralneren.LuminaireData.LuminaireDataTools.Eulumdat2Adapter* f, ushort langid, std.WideString* newVal)
 	{
 		IntPtr pUnk = new IntPtr((void*)f->mp_pIEul2);
 		((Dial.Ralneren.LuminaireData.LuminaireDataTools.IEulumdat2)Marshal.GetObjectForIUnknown(pUnk))[langid] = ToManagedString(newVal);
 		return 0;
 	}
 
-	private unsafe static int SetDrawingFilename(Dial.Ralneren.LuminaireData.LuminaireDataTools.Eulumdat2Adapter* f, std.o* newVal)
+	private unsafe static int SetDrawingFilename(Dial.Ralneren.LuminaireData.LuminaireDataTools.Eulumdat2Adapter* f, std.WideString* newVal)
 	{
 		IntPtr pUnk = new IntPtr((void*)f->mp_pIEul2);
 		((Dial.Ralneren.LuminaireData.LuminaireDataTools.IEulumdat2)Marshal.GetObjectForIUnknown(pUnk)).DrawingFilename = ToManagedString(newVal);
 		return 0;
 	}
 
-	private unsafe static int SetImageFilename(Dial.Ralneren.LuminaireData.LuminaireDataTools.Eulumdat2Adapter* f, std.o* newVal)
+	private unsafe static int SetImageFilename(Dial.Ralneren.LuminaireData.LuminaireDataTools.Eulumdat2Adapter* f, std.WideString* newVal)
 	{
 		IntPtr pUnk = new IntPtr((void*)f->mp_pIEul2);
 		((Dial.Ralneren.LuminaireData.LuminaireDataTools.IEulumdat2)Marshal.GetObjectForIUnknown(pUnk)).ImageFilename = ToManagedString(newVal);
@@ -494,7 +494,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int SetLampTypeIlcos(Dial.Ralneren.LuminaireData.LuminaireDataTools.Eulumdat2Adapter* f, std.o* newVal)
+	private unsafe static int SetLampTypeIlcos(Dial.Ralneren.LuminaireData.LuminaireDataTools.Eulumdat2Adapter* f, std.WideString* newVal)
 	{
 		IntPtr pUnk = new IntPtr((void*)f->mp_pIEul2);
 		((Dial.Ralneren.LuminaireData.LuminaireDataTools.IEulumdat2)Marshal.GetObjectForIUnknown(pUnk)).LampTypeIlcos = ToManagedString(newVal);
@@ -862,7 +862,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static std.o* ConstructWideString(std.o* f, char* _Ptr)
+	private unsafe static std.WideString* ConstructWideString(std.WideString* f, char* _Ptr)
 	{
 		// Size and Capacity are zeroed before ke runs, so ke sees a fresh empty object and not
 		// leftover memory.
@@ -894,7 +894,7 @@ internal unsafe partial class Module1
 		return f;
 	}
 
-	private unsafe static std.o* MoveAssignString(std.o* f, std.o* _Right)
+	private unsafe static std.WideString* MoveAssignString(std.WideString* f, std.WideString* _Right)
 	{
 		// Self-assignment is skipped. Without this check, ke would release the buffer that is
 		// about to be moved in.
@@ -906,12 +906,12 @@ internal unsafe partial class Module1
 		return f;
 	}
 
-	private unsafe static void DestroyString(std.o* f)
+	private unsafe static void DestroyString(std.WideString* f)
 	{
 		ke(f, true, 0u);
 	}
 
-	private unsafe static void MoveStringFrom(std.o* f, std.o* _Right)
+	private unsafe static void MoveStringFrom(std.WideString* f, std.WideString* _Right)
 	{
 		// Capacity below 8 means the characters live inline in the string object. Size+1 chars are
 		// copied so the terminator comes too. Example: Size 3 copies 4 chars, which is 8 bytes
@@ -961,7 +961,7 @@ internal unsafe partial class Module1
 		ke(_Right, false, 0u);
 	}
 
-	internal static std.o* AssignString(std.o* f, std.o* _Right)
+	internal static std.WideString* AssignString(std.WideString* f, std.WideString* _Right)
 	{
 		// Self-assignment is skipped here too. uint.MaxValue as the count means take the whole of
 		// _Right, starting at offset 0.
@@ -1186,7 +1186,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int GetDescriptionText(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, std.o* pVal)
+	private unsafe static int GetDescriptionText(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, std.WideString* pVal)
 	{
 		// This copies the stored text into the caller's string; the caller keeps ownership of
 		// pVal.
@@ -1194,7 +1194,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int SetDescriptionText(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, std.o* newVal)
+	private unsafe static int SetDescriptionText(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, std.WideString* newVal)
 	{
 		// This copies the caller's text into the field, leaving newVal unchanged.
 		AssignString(&f->m_DescriptionText, newVal);
@@ -1275,61 +1275,61 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int GetFileName(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, std.o* pVal)
+	private unsafe static int GetFileName(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, std.WideString* pVal)
 	{
 		AssignString(pVal, &f->m_FileName);
 		return 0;
 	}
 
-	private unsafe static int SetFileName(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, std.o* pVal)
+	private unsafe static int SetFileName(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, std.WideString* pVal)
 	{
 		AssignString(&f->m_FileName, pVal);
 		return 0;
 	}
 
-	private unsafe static int GetLuminaireName(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, std.o* pVal)
+	private unsafe static int GetLuminaireName(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, std.WideString* pVal)
 	{
 		AssignString(pVal, &f->m_LuminaireName);
 		return 0;
 	}
 
-	private unsafe static int SetLuminaireName(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, std.o* pVal)
+	private unsafe static int SetLuminaireName(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, std.WideString* pVal)
 	{
 		AssignString(&f->m_LuminaireName, pVal);
 		return 0;
 	}
 
-	private unsafe static int GetLuminaireNumber(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, std.o* pVal)
+	private unsafe static int GetLuminaireNumber(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, std.WideString* pVal)
 	{
 		AssignString(pVal, &f->m_LuminaireNumber);
 		return 0;
 	}
 
-	private unsafe static int SetLuminaireNumber(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, std.o* pVal)
+	private unsafe static int SetLuminaireNumber(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, std.WideString* pVal)
 	{
 		AssignString(&f->m_LuminaireNumber, pVal);
 		return 0;
 	}
 
-	private unsafe static int GetFileName2(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, std.o* pVal)
+	private unsafe static int GetFileName2(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, std.WideString* pVal)
 	{
 		AssignString(pVal, &f->m_FileName2);
 		return 0;
 	}
 
-	private unsafe static int SetFileName2(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, std.o* pVal)
+	private unsafe static int SetFileName2(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, std.WideString* pVal)
 	{
 		AssignString(&f->m_FileName2, pVal);
 		return 0;
 	}
 
-	private unsafe static int GetDate(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, std.o* pVal)
+	private unsafe static int GetDate(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, std.WideString* pVal)
 	{
 		AssignString(pVal, &f->m_Date);
 		return 0;
 	}
 
-	private unsafe static int SetDate(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, std.o* pVal)
+	private unsafe static int SetDate(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, std.WideString* pVal)
 	{
 		AssignString(&f->m_Date, pVal);
 		return 0;
@@ -1501,35 +1501,35 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int GetStdEquipmentDescription(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, int Index, std.o* pVal)
+	private unsafe static int GetStdEquipmentDescription(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, int Index, std.WideString* pVal)
 	{
 		// The description string sits 4 bytes into each 80-byte record. Index must be from 0 up to
 		// the count minus 1.
-		AssignString(pVal, (std.o*)((byte*)f->m_DirectRatios.First + Index * 80 + 4));
+		AssignString(pVal, (std.WideString*)((byte*)f->m_DirectRatios.First + Index * 80 + 4));
 		return 0;
 	}
 
-	private unsafe static int SetStdEquipmentDescription(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, int Index, std.o* pVal)
+	private unsafe static int SetStdEquipmentDescription(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, int Index, std.WideString* pVal)
 	{
 		// This writes into the record in place. The record must already exist, which
 		// SetStdEquipmentCount ensures.
-		AssignString((std.o*)((byte*)f->m_DirectRatios.First + Index * 80 + 4), pVal);
+		AssignString((std.WideString*)((byte*)f->m_DirectRatios.First + Index * 80 + 4), pVal);
 		return 0;
 	}
 
-	private unsafe static int GetStdEquipmentManufacturer(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, int Index, std.o* pVal)
+	private unsafe static int GetStdEquipmentManufacturer(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, int Index, std.WideString* pVal)
 	{
 		// The manufacturer string sits 40 bytes into each 80-byte record. The same index range
 		// applies.
-		AssignString(pVal, (std.o*)((byte*)f->m_DirectRatios.First + Index * 80 + 40));
+		AssignString(pVal, (std.WideString*)((byte*)f->m_DirectRatios.First + Index * 80 + 40));
 		return 0;
 	}
 
-	private unsafe static int SetStdEquipmentManufacturer(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, int Index, std.o* pVal)
+	private unsafe static int SetStdEquipmentManufacturer(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, int Index, std.WideString* pVal)
 	{
 		// The same 80-byte stride and 40-byte offset as the getter; Index must be below the
 		// current count.
-		AssignString((std.o*)((byte*)f->m_DirectRatios.First + Index * 80 + 40), pVal);
+		AssignString((std.WideString*)((byte*)f->m_DirectRatios.First + Index * 80 + 40), pVal);
 		return 0;
 	}
 
@@ -1568,12 +1568,12 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static void DestroyEquipmentVector(std.v* f)
+	private unsafe static void DestroyEquipmentVector(std.EquipmentVector* f)
 	{
 		TidyEquipmentVector(f);
 	}
 
-	private unsafe static void AppendStdEquipment(std.v* f, Dial.Ralneren.LuminaireData.LuminaireDataTools.StdEquipment* _Val)
+	private unsafe static void AppendStdEquipment(std.EquipmentVector* f, Dial.Ralneren.LuminaireData.LuminaireDataTools.StdEquipment* _Val)
 	{
 		// If _Val lies outside the live range [First, Rep), it cannot be moved by a reallocation,
 		// so it is copied directly.
@@ -1649,12 +1649,12 @@ internal unsafe partial class Module1
 		f->Rep = (Dial.Ralneren.LuminaireData.LuminaireDataTools.StdEquipment*)((byte*)f->Rep + 80);
 	}
 
-	private unsafe static void DestroyPointerVector(std.w* f)
+	private unsafe static void DestroyPointerVector(std.PointerVector* f)
 	{
 		TidyPointerVector(f);
 	}
 
-	private unsafe static uint GetPointerCount(std.w* f)
+	private unsafe static uint GetPointerCount(std.PointerVector* f)
 	{
 		// The span divided by the pointer size gives the count. Example: 24 bytes of 8-byte
 		// pointers give 3.
@@ -1693,7 +1693,7 @@ internal unsafe partial class Module1
 		}
 	}
 
-	private unsafe static void TidyEquipmentVector(std.v* f)
+	private unsafe static void TidyEquipmentVector(std.EquipmentVector* f)
 	{
 		// A null First means the vector never allocated, so nothing is freed and a second call
 		// does nothing.
@@ -1716,7 +1716,7 @@ internal unsafe partial class Module1
 		}
 	}
 
-	private unsafe static void TidyPointerVector(std.w* f)
+	private unsafe static void TidyPointerVector(std.PointerVector* f)
 	{
 		if (f->First != null)
 		{
@@ -1732,7 +1732,7 @@ internal unsafe partial class Module1
 	/// Elements are destroyed but the storage is kept. Rep goes back to First, so the capacity up
 	/// to Last stays available.
 	/// </summary>
-	private unsafe static void ClearEquipmentVector(std.v* f)
+	private unsafe static void ClearEquipmentVector(std.EquipmentVector* f)
 	{
 		DestroyContainerBase((std._Container_base0*)f);
 		Dial.Ralneren.LuminaireData.LuminaireDataTools.StdEquipment* ptr = f->First;
@@ -1747,7 +1747,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Pointers own nothing, so clearing only moves Rep back; no elements are destroyed.
 	/// </summary>
-	private unsafe static void ClearPointerVector(std.w* f)
+	private unsafe static void ClearPointerVector(std.PointerVector* f)
 	{
 		DestroyContainerBase((std._Container_base0*)f);
 		f->Rep = f->First;
@@ -2318,12 +2318,12 @@ internal unsafe partial class Module1
 		}
 	}
 
-	private unsafe static void DestroyDoubleVector(std.bq* f)
+	private unsafe static void DestroyDoubleVector(std.DoubleVector* f)
 	{
 		TidyDoubleVector(f);
 	}
 
-	private unsafe static void TidyDoubleVector(std.bq* f)
+	private unsafe static void TidyDoubleVector(std.DoubleVector* f)
 	{
 		// The double vector follows the same rule as the other tidy routines: free only when
 		// allocated, then null all three pointers.
@@ -2340,7 +2340,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// The storage is kept and only the count is reset.
 	/// </summary>
-	private unsafe static void ClearDoubleVector(std.bq* f)
+	private unsafe static void ClearDoubleVector(std.DoubleVector* f)
 	{
 		DestroyContainerBase((std._Container_base0*)f);
 		f->Rep = f->First;

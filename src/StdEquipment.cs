@@ -12,13 +12,13 @@ internal struct StdEquipment
 	internal int Key;
 
 	[FieldOffset(4)]
-	internal std.o Desc;
+	internal std.WideString Desc;
 
 	[FieldOffset(32)]
 	internal double Power;
 
 	[FieldOffset(40)]
-	internal std.o MfrName;
+	internal std.WideString MfrName;
 
 	[FieldOffset(64)]
 	internal int Qty;

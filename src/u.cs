@@ -6,25 +6,25 @@ namespace Dial.Ralneren.LuminaireData.LuminaireDataTools;
 /// </summary>
 internal unsafe struct u
 {
-	internal std.o m_DescriptionText;
+	internal std.WideString m_DescriptionText;
 
-	internal std.o m_FileName;
+	internal std.WideString m_FileName;
 
-	internal std.o m_LuminaireName;
+	internal std.WideString m_LuminaireName;
 
-	internal std.o m_LuminaireNumber;
+	internal std.WideString m_LuminaireNumber;
 
-	internal std.o m_FileName2;
+	internal std.WideString m_FileName2;
 
-	internal std.o m_Date;
+	internal std.WideString m_Date;
 
 	internal LuminairePutInGraphs.LDTType m_Type;
 
 	internal LuminairePutInGraphs.LDTSymmetry m_Symmetry;
 
-	internal std.bp m_CPlanes;
+	internal std.FloatVector m_CPlanes;
 
-	internal std.bp m_GAngles;
+	internal std.FloatVector m_GAngles;
 
 	internal float m_CSymX;
 
@@ -56,7 +56,7 @@ internal unsafe struct u
 
 	internal double m_LumSkyY;
 
-	internal std.v m_DirectRatios;
+	internal std.EquipmentVector m_DirectRatios;
 
 	internal bool m_bDefault;
 

@@ -39,13 +39,13 @@ internal static unsafe class Program
 		((delegate*<p*, int*, float**, int>)Entry("GetCPlanes", typeof(p*), typeof(int*), typeof(float**)))(&view, &planeCount, &planes);
 		((delegate*<p*, int*, int*, float**, int>)Entry("GetIValues", typeof(p*), typeof(int*), typeof(int*), typeof(float**)))(&view, &valuePlanes, &valueAngles, &values);
 
-		std.o family;
+		std.WideString family;
 		fixed (char* text = "Recessed downlights")
 		{
-			((delegate*<std.o*, char*, std.o*>)Entry("ConstructWideString", typeof(std.o*), typeof(char*)))(&family, text);
+			((delegate*<std.WideString*, char*, std.WideString*>)Entry("ConstructWideString", typeof(std.WideString*), typeof(char*)))(&family, text);
 		}
-		((delegate*<Eulumdat2Adapter*, std.o*, int>)Entry("SetFamily", typeof(Eulumdat2Adapter*), typeof(std.o*)))(&adapter, &family);
-		((delegate*<std.o*, void>)Entry("DestroyString", typeof(std.o*)))(&family);
+		((delegate*<Eulumdat2Adapter*, std.WideString*, int>)Entry("SetFamily", typeof(Eulumdat2Adapter*), typeof(std.WideString*)))(&adapter, &family);
+		((delegate*<std.WideString*, void>)Entry("DestroyString", typeof(std.WideString*)))(&family);
 
 		Console.WriteLine($"Lamp type: {lampType} ({(ElxLampType)lampType})");
 		Console.WriteLine($"Mounting position: {position} ({(ElxMountingPositions)position})");

@@ -6,7 +6,7 @@ namespace std;
 /// Vector of equipment records: First is the storage, Rep the end of the records in use, Last the
 /// end of the storage.
 /// </summary>
-internal unsafe struct v
+internal unsafe struct EquipmentVector
 {
 	internal StdEquipment* First;
 
@@ -18,7 +18,7 @@ internal unsafe struct v
 /// <summary>
 /// Vector of pointers, laid out as First, Rep (end in use) and Last (end of storage).
 /// </summary>
-internal unsafe struct w
+internal unsafe struct PointerVector
 {
 	internal void** First;
 
@@ -30,7 +30,7 @@ internal unsafe struct w
 /// <summary>
 /// Vector of doubles, laid out as First, Rep (end in use) and Last (end of storage).
 /// </summary>
-internal unsafe struct bq
+internal unsafe struct DoubleVector
 {
 	internal double* First;
 
@@ -42,7 +42,7 @@ internal unsafe struct bq
 /// <summary>
 /// Vector of floats, laid out as First, Rep (end in use) and Last (end of storage).
 /// </summary>
-internal unsafe struct bp
+internal unsafe struct FloatVector
 {
 	internal float* First;
 

@@ -14,18 +14,18 @@ public unsafe class Eulumdat2AdapterTests
 
 	private static int SetText(string name, Eulumdat2Adapter* adapter, string text)
 	{
-		std.o s;
+		std.WideString s;
 		NativeSide.Construct(&s, text);
-		int result = ((delegate*<Eulumdat2Adapter*, std.o*, int>)NativeSide.Entry(name, typeof(Eulumdat2Adapter*), typeof(std.o*)))(adapter, &s);
+		int result = ((delegate*<Eulumdat2Adapter*, std.WideString*, int>)NativeSide.Entry(name, typeof(Eulumdat2Adapter*), typeof(std.WideString*)))(adapter, &s);
 		NativeSide.Destroy(&s);
 		return result;
 	}
 
 	private static int SetLanguageText(string name, Eulumdat2Adapter* adapter, ushort langid, string text)
 	{
-		std.o s;
+		std.WideString s;
 		NativeSide.Construct(&s, text);
-		int result = ((delegate*<Eulumdat2Adapter*, ushort, std.o*, int>)NativeSide.Entry(name, typeof(Eulumdat2Adapter*), typeof(ushort), typeof(std.o*)))(adapter, langid, &s);
+		int result = ((delegate*<Eulumdat2Adapter*, ushort, std.WideString*, int>)NativeSide.Entry(name, typeof(Eulumdat2Adapter*), typeof(ushort), typeof(std.WideString*)))(adapter, langid, &s);
 		NativeSide.Destroy(&s);
 		return result;
 	}

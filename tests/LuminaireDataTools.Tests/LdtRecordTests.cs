@@ -13,7 +13,7 @@ public unsafe class LdtRecordTests
 	private static u NewRecord()
 	{
 		u record = default;
-		foreach (std.o* s in new[] { &record.m_DescriptionText, &record.m_FileName, &record.m_LuminaireName, &record.m_LuminaireNumber, &record.m_FileName2, &record.m_Date })
+		foreach (std.WideString* s in new[] { &record.m_DescriptionText, &record.m_FileName, &record.m_LuminaireName, &record.m_LuminaireNumber, &record.m_FileName2, &record.m_Date })
 		{
 			NativeSide.Construct(s, "");
 		}
@@ -30,16 +30,16 @@ public unsafe class LdtRecordTests
 
 	private static void SetText(string name, u* record, int index, string text)
 	{
-		std.o s;
+		std.WideString s;
 		NativeSide.Construct(&s, text);
-		((delegate*<u*, int, std.o*, int>)Entry(name, typeof(int), typeof(std.o*)))(record, index, &s);
+		((delegate*<u*, int, std.WideString*, int>)Entry(name, typeof(int), typeof(std.WideString*)))(record, index, &s);
 	}
 
 	private static string GetText(string name, u* record, int index)
 	{
-		std.o s;
+		std.WideString s;
 		NativeSide.Construct(&s, "");
-		((delegate*<u*, int, std.o*, int>)Entry(name, typeof(int), typeof(std.o*)))(record, index, &s);
+		((delegate*<u*, int, std.WideString*, int>)Entry(name, typeof(int), typeof(std.WideString*)))(record, index, &s);
 		return NativeSide.Read(&s);
 	}
 
@@ -58,8 +58,8 @@ public unsafe class LdtRecordTests
 		u record = NewRecord();
 		float* planes = stackalloc float[24];
 		float* angles = stackalloc float[37];
-		record.m_CPlanes = new std.bp { First = planes, Rep = planes + 24, Last = planes + 24 };
-		record.m_GAngles = new std.bp { First = angles, Rep = angles + 37, Last = angles + 37 };
+		record.m_CPlanes = new std.FloatVector { First = planes, Rep = planes + 24, Last = planes + 24 };
+		record.m_GAngles = new std.FloatVector { First = angles, Rep = angles + 37, Last = angles + 37 };
 		int type, planeCount, angleCount;
 		float symX, symY;
 		bool isDefault, isWorking;
@@ -91,11 +91,11 @@ public unsafe class LdtRecordTests
 		}
 		foreach (string name in Texts)
 		{
-			std.o text;
+			std.WideString text;
 			NativeSide.Construct(&text, name + " of the luminaire");
-			((delegate*<u*, std.o*, int>)Entry("Set" + name, typeof(std.o*)))(&record, &text);
+			((delegate*<u*, std.WideString*, int>)Entry("Set" + name, typeof(std.WideString*)))(&record, &text);
 			NativeSide.Construct(&text, "");
-			((delegate*<u*, std.o*, int>)Entry("Get" + name, typeof(std.o*)))(&record, &text);
+			((delegate*<u*, std.WideString*, int>)Entry("Get" + name, typeof(std.WideString*)))(&record, &text);
 			Assert.Equal(name + " of the luminaire", NativeSide.Read(&text));
 		}
 

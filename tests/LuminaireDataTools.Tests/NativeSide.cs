@@ -18,16 +18,16 @@ internal static unsafe class NativeSide
 		return method.MethodHandle.GetFunctionPointer();
 	}
 
-	internal static void Construct(std.o* s, string text)
+	internal static void Construct(std.WideString* s, string text)
 	{
-		var construct = (delegate*<std.o*, char*, std.o*>)Entry("ConstructWideString");
+		var construct = (delegate*<std.WideString*, char*, std.WideString*>)Entry("ConstructWideString");
 		fixed (char* chars = text)
 		{
 			construct(s, chars);
 		}
 	}
 
-	internal static string Read(std.o* s) => ((delegate*<std.o*, string>)Entry("ToManagedString"))(s);
+	internal static string Read(std.WideString* s) => ((delegate*<std.WideString*, string>)Entry("ToManagedString"))(s);
 
-	internal static void Destroy(std.o* s) => ((delegate*<std.o*, void>)Entry("DestroyString"))(s);
+	internal static void Destroy(std.WideString* s) => ((delegate*<std.WideString*, void>)Entry("DestroyString"))(s);
 }

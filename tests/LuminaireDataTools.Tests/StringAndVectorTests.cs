@@ -4,11 +4,11 @@ namespace Dial.Ralneren.LuminaireData.LuminaireDataTools.Tests;
 
 public unsafe class StringAndVectorTests
 {
-	private static readonly delegate*<std.o*, std.o*, std.o*> MoveAssign = (delegate*<std.o*, std.o*, std.o*>)NativeSide.Entry("MoveAssignString");
+	private static readonly delegate*<std.WideString*, std.WideString*, std.WideString*> MoveAssign = (delegate*<std.WideString*, std.WideString*, std.WideString*>)NativeSide.Entry("MoveAssignString");
 
-	private static readonly delegate*<std.v*, StdEquipment*, void> Append = (delegate*<std.v*, StdEquipment*, void>)NativeSide.Entry("AppendStdEquipment");
+	private static readonly delegate*<std.EquipmentVector*, StdEquipment*, void> Append = (delegate*<std.EquipmentVector*, StdEquipment*, void>)NativeSide.Entry("AppendStdEquipment");
 
-	private static int Count(std.v* vector) => (int)((byte*)vector->Rep - (byte*)vector->First) / 80;
+	private static int Count(std.EquipmentVector* vector) => (int)((byte*)vector->Rep - (byte*)vector->First) / 80;
 
 	private static StdEquipment Record(int key, string description, string manufacturer)
 	{
@@ -23,23 +23,23 @@ public unsafe class StringAndVectorTests
 	[Fact]
 	public void NativeSideSharesStringsAndVectors()
 	{
-		std.o text, copy;
+		std.WideString text, copy;
 		NativeSide.Construct(&text, "Recessed downlight");
 		NativeSide.Construct(&copy, "");
 		Module1.AssignString(&copy, &text);
-		std.v records = default;
+		std.EquipmentVector records = default;
 		StdEquipment record = Record(1, "T5", "Lamps & Co");
 		Append(&records, &record);
-		std.w pointers = default;
+		std.PointerVector pointers = default;
 		pointers.First = (void**)Module1.Allocate(24);
 		pointers.Rep = pointers.Last = pointers.First + 3;
 
 		Assert.Equal("Recessed downlight", NativeSide.Read(&copy));
 		Assert.Equal((1, "T5", 1.5, "Lamps & Co", 2, 0.25), Fields(records.First));
-		Assert.Equal(3u, ((delegate*<std.w*, uint>)NativeSide.Entry("GetPointerCount"))(&pointers));
+		Assert.Equal(3u, ((delegate*<std.PointerVector*, uint>)NativeSide.Entry("GetPointerCount"))(&pointers));
 
-		((delegate*<std.v*, void>)NativeSide.Entry("DestroyEquipmentVector"))(&records);
-		((delegate*<std.w*, void>)NativeSide.Entry("DestroyPointerVector"))(&pointers);
+		((delegate*<std.EquipmentVector*, void>)NativeSide.Entry("DestroyEquipmentVector"))(&records);
+		((delegate*<std.PointerVector*, void>)NativeSide.Entry("DestroyPointerVector"))(&pointers);
 		NativeSide.Destroy(&text);
 		Assert.True(records.First == null && pointers.First == null && text.Size == 0);
 	}
@@ -49,7 +49,7 @@ public unsafe class StringAndVectorTests
 	[InlineData("Recessed square downlight")]
 	public void StringsMoveAndAssignInlineAndOnTheHeap(string value)
 	{
-		std.o source, target, copy, empty;
+		std.WideString source, target, copy, empty;
 		NativeSide.Construct(&source, value);
 		NativeSide.Construct(&target, "old text of the target");
 		NativeSide.Construct(&copy, "x");
@@ -74,7 +74,7 @@ public unsafe class StringAndVectorTests
 	[Fact]
 	public void EquipmentVectorGrowsAppendsItsOwnElementThenClearsAndTidies()
 	{
-		std.v records = default;
+		std.EquipmentVector records = default;
 		for (int key = 0; key < 6; key++)
 		{
 			StdEquipment record = Record(key, "lamp " + key, "manufacturer number " + key);
@@ -96,37 +96,37 @@ public unsafe class StringAndVectorTests
 		Assert.Equal(Fields((StdEquipment*)((byte*)records.First + 80)), Fields((StdEquipment*)((byte*)records.Rep - 80)));
 
 		StdEquipment* first = records.First, last = records.Last;
-		((delegate*<std.v*, void>)NativeSide.Entry("ClearEquipmentVector"))(&records);
+		((delegate*<std.EquipmentVector*, void>)NativeSide.Entry("ClearEquipmentVector"))(&records);
 		Assert.True(records.First == first && records.Rep == first && records.Last == last);
-		((delegate*<std.v*, void>)NativeSide.Entry("TidyEquipmentVector"))(&records);
-		((delegate*<std.v*, void>)NativeSide.Entry("TidyEquipmentVector"))(&records);
+		((delegate*<std.EquipmentVector*, void>)NativeSide.Entry("TidyEquipmentVector"))(&records);
+		((delegate*<std.EquipmentVector*, void>)NativeSide.Entry("TidyEquipmentVector"))(&records);
 		Assert.True(records.First == null && records.Rep == null && records.Last == null);
 	}
 
 	[Fact]
 	public void PointerAndDoubleVectorsClearAndTidy()
 	{
-		std.w pointers = default;
+		std.PointerVector pointers = default;
 		pointers.First = (void**)Module1.Allocate(32);
 		pointers.Rep = pointers.First + 3;
 		pointers.Last = pointers.First + 4;
-		std.bq doubles = default;
+		std.DoubleVector doubles = default;
 		doubles.First = (double*)Module1.Allocate(32);
 		doubles.Rep = doubles.First + 2;
 		doubles.Last = doubles.First + 4;
 
-		((delegate*<std.w*, void>)NativeSide.Entry("ClearPointerVector"))(&pointers);
-		((delegate*<std.bq*, void>)NativeSide.Entry("ClearDoubleVector"))(&doubles);
+		((delegate*<std.PointerVector*, void>)NativeSide.Entry("ClearPointerVector"))(&pointers);
+		((delegate*<std.DoubleVector*, void>)NativeSide.Entry("ClearDoubleVector"))(&doubles);
 		Assert.True(pointers.Rep == pointers.First && pointers.Last == pointers.First + 4);
 		Assert.True(doubles.Rep == doubles.First && doubles.Last == doubles.First + 4);
 
 		for (int i = 0; i < 2; i++)
 		{
-			((delegate*<std.w*, void>)NativeSide.Entry("TidyPointerVector"))(&pointers);
-			((delegate*<std.bq*, void>)NativeSide.Entry("TidyDoubleVector"))(&doubles);
+			((delegate*<std.PointerVector*, void>)NativeSide.Entry("TidyPointerVector"))(&pointers);
+			((delegate*<std.DoubleVector*, void>)NativeSide.Entry("TidyDoubleVector"))(&doubles);
 			Assert.True(pointers.First == null && pointers.Rep == null && pointers.Last == null);
 			Assert.True(doubles.First == null && doubles.Rep == null && doubles.Last == null);
 		}
-		((delegate*<std.bq*, void>)NativeSide.Entry("DestroyDoubleVector"))(&doubles);
+		((delegate*<std.DoubleVector*, void>)NativeSide.Entry("DestroyDoubleVector"))(&doubles);
 	}
 }

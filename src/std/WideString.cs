@@ -7,7 +7,7 @@ namespace std;
 /// inline buffer at the start of the object; from Capacity 8 on, Rep points to a heap buffer.
 /// </summary>
 [StructLayout(LayoutKind.Explicit, Size = 24)]
-internal unsafe struct o
+internal unsafe struct WideString
 {
 	[FieldOffset(0)]
 	internal void* Rep;
