@@ -1186,7 +1186,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int GetDescriptionText(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, std.WideString* pVal)
+	private unsafe static int GetDescriptionText(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, std.WideString* pVal)
 	{
 		// This copies the stored text into the caller's string; the caller keeps ownership of
 		// pVal.
@@ -1194,14 +1194,14 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int SetDescriptionText(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, std.WideString* newVal)
+	private unsafe static int SetDescriptionText(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, std.WideString* newVal)
 	{
 		// This copies the caller's text into the field, leaving newVal unchanged.
 		AssignString(&f->m_DescriptionText, newVal);
 		return 0;
 	}
 
-	private unsafe static int GetLdtType(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, Dial.Ralneren.LuminairePutInGraphs.LDTType* pVal)
+	private unsafe static int GetLdtType(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, Dial.Ralneren.LuminairePutInGraphs.LDTType* pVal)
 	{
 		if (pVal == null)
 		{
@@ -1211,19 +1211,19 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int SetLdtType(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, Dial.Ralneren.LuminairePutInGraphs.LDTType pVal)
+	private unsafe static int SetLdtType(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, Dial.Ralneren.LuminairePutInGraphs.LDTType pVal)
 	{
 		f->m_Type = pVal;
 		return 0;
 	}
 
-	private unsafe static int SetSymmetry(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, Dial.Ralneren.LuminairePutInGraphs.LDTSymmetry pVal)
+	private unsafe static int SetSymmetry(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, Dial.Ralneren.LuminairePutInGraphs.LDTSymmetry pVal)
 	{
 		f->m_Symmetry = pVal;
 		return 0;
 	}
 
-	private unsafe static int GetCPlaneCount(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, int* pVal)
+	private unsafe static int GetCPlaneCount(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, int* pVal)
 	{
 		if (pVal == null)
 		{
@@ -1233,7 +1233,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int GetCSymX(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, float* pVal)
+	private unsafe static int GetCSymX(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, float* pVal)
 	{
 		if (pVal == null)
 		{
@@ -1243,13 +1243,13 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int SetCSymX(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, float pVal)
+	private unsafe static int SetCSymX(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, float pVal)
 	{
 		f->m_CSymX = pVal;
 		return 0;
 	}
 
-	private unsafe static int GetGAngleCount(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, int* pVal)
+	private unsafe static int GetGAngleCount(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, int* pVal)
 	{
 		if (pVal == null)
 		{
@@ -1259,7 +1259,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int GetCSymY(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, float* pVal)
+	private unsafe static int GetCSymY(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, float* pVal)
 	{
 		if (pVal == null)
 		{
@@ -1269,73 +1269,73 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int SetCSymY(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, float pVal)
+	private unsafe static int SetCSymY(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, float pVal)
 	{
 		f->m_CSymY = pVal;
 		return 0;
 	}
 
-	private unsafe static int GetFileName(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, std.WideString* pVal)
+	private unsafe static int GetFileName(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, std.WideString* pVal)
 	{
 		AssignString(pVal, &f->m_FileName);
 		return 0;
 	}
 
-	private unsafe static int SetFileName(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, std.WideString* pVal)
+	private unsafe static int SetFileName(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, std.WideString* pVal)
 	{
 		AssignString(&f->m_FileName, pVal);
 		return 0;
 	}
 
-	private unsafe static int GetLuminaireName(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, std.WideString* pVal)
+	private unsafe static int GetLuminaireName(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, std.WideString* pVal)
 	{
 		AssignString(pVal, &f->m_LuminaireName);
 		return 0;
 	}
 
-	private unsafe static int SetLuminaireName(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, std.WideString* pVal)
+	private unsafe static int SetLuminaireName(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, std.WideString* pVal)
 	{
 		AssignString(&f->m_LuminaireName, pVal);
 		return 0;
 	}
 
-	private unsafe static int GetLuminaireNumber(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, std.WideString* pVal)
+	private unsafe static int GetLuminaireNumber(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, std.WideString* pVal)
 	{
 		AssignString(pVal, &f->m_LuminaireNumber);
 		return 0;
 	}
 
-	private unsafe static int SetLuminaireNumber(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, std.WideString* pVal)
+	private unsafe static int SetLuminaireNumber(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, std.WideString* pVal)
 	{
 		AssignString(&f->m_LuminaireNumber, pVal);
 		return 0;
 	}
 
-	private unsafe static int GetFileName2(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, std.WideString* pVal)
+	private unsafe static int GetFileName2(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, std.WideString* pVal)
 	{
 		AssignString(pVal, &f->m_FileName2);
 		return 0;
 	}
 
-	private unsafe static int SetFileName2(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, std.WideString* pVal)
+	private unsafe static int SetFileName2(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, std.WideString* pVal)
 	{
 		AssignString(&f->m_FileName2, pVal);
 		return 0;
 	}
 
-	private unsafe static int GetDate(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, std.WideString* pVal)
+	private unsafe static int GetDate(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, std.WideString* pVal)
 	{
 		AssignString(pVal, &f->m_Date);
 		return 0;
 	}
 
-	private unsafe static int SetDate(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, std.WideString* pVal)
+	private unsafe static int SetDate(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, std.WideString* pVal)
 	{
 		AssignString(&f->m_Date, pVal);
 		return 0;
 	}
 
-	private unsafe static int GetTestLoad(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, double* pVal)
+	private unsafe static int GetTestLoad(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, double* pVal)
 	{
 		if (pVal == null)
 		{
@@ -1345,13 +1345,13 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int SetTestLoad(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, double pVal)
+	private unsafe static int SetTestLoad(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, double pVal)
 	{
 		f->m_TestLoad = pVal;
 		return 0;
 	}
 
-	private unsafe static int GetExtFlux(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, double* pVal)
+	private unsafe static int GetExtFlux(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, double* pVal)
 	{
 		if (pVal == null)
 		{
@@ -1361,13 +1361,13 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int SetExtFlux(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, double pVal)
+	private unsafe static int SetExtFlux(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, double pVal)
 	{
 		f->m_ExtFlux = pVal;
 		return 0;
 	}
 
-	private unsafe static int GetLampFlux(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, double* pVal)
+	private unsafe static int GetLampFlux(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, double* pVal)
 	{
 		if (pVal == null)
 		{
@@ -1377,49 +1377,49 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int SetLampFlux(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, double pVal)
+	private unsafe static int SetLampFlux(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, double pVal)
 	{
 		f->m_LampFlux = pVal;
 		return 0;
 	}
 
-	private unsafe static int SetDff(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, double pVal)
+	private unsafe static int SetDff(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, double pVal)
 	{
 		f->m_DFF = pVal;
 		return 0;
 	}
 
-	private unsafe static int SetDlor(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, double pVal)
+	private unsafe static int SetDlor(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, double pVal)
 	{
 		f->m_DLOR = pVal;
 		return 0;
 	}
 
-	private unsafe static int SetUlor(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, double pVal)
+	private unsafe static int SetUlor(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, double pVal)
 	{
 		f->m_ULOR = pVal;
 		return 0;
 	}
 
-	private unsafe static int SetLength(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, double pVal)
+	private unsafe static int SetLength(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, double pVal)
 	{
 		f->m_Length = pVal;
 		return 0;
 	}
 
-	private unsafe static int SetWidth(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, double pVal)
+	private unsafe static int SetWidth(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, double pVal)
 	{
 		f->m_Width = pVal;
 		return 0;
 	}
 
-	private unsafe static int SetHeight(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, double pVal)
+	private unsafe static int SetHeight(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, double pVal)
 	{
 		f->m_Height = pVal;
 		return 0;
 	}
 
-	private unsafe static int GetExtent(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, double* pVal)
+	private unsafe static int GetExtent(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, double* pVal)
 	{
 		if (pVal == null)
 		{
@@ -1429,13 +1429,13 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int SetExtent(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, double pVal)
+	private unsafe static int SetExtent(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, double pVal)
 	{
 		f->m_Extent = pVal;
 		return 0;
 	}
 
-	private unsafe static int GetLampPower(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, double* pVal)
+	private unsafe static int GetLampPower(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, double* pVal)
 	{
 		if (pVal == null)
 		{
@@ -1445,13 +1445,13 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int SetLampPower(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, double pVal)
+	private unsafe static int SetLampPower(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, double pVal)
 	{
 		f->m_LampPower = pVal;
 		return 0;
 	}
 
-	private unsafe static int GetLumSkyX(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, double* pVal)
+	private unsafe static int GetLumSkyX(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, double* pVal)
 	{
 		if (pVal == null)
 		{
@@ -1461,13 +1461,13 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int SetLumSkyX(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, double pVal)
+	private unsafe static int SetLumSkyX(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, double pVal)
 	{
 		f->m_LumSkyX = pVal;
 		return 0;
 	}
 
-	private unsafe static int GetLumSkyY(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, double* pVal)
+	private unsafe static int GetLumSkyY(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, double* pVal)
 	{
 		if (pVal == null)
 		{
@@ -1477,13 +1477,13 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int SetLumSkyY(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, double pVal)
+	private unsafe static int SetLumSkyY(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, double pVal)
 	{
 		f->m_LumSkyY = pVal;
 		return 0;
 	}
 
-	private unsafe static int GetStdEquipmentCount(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, int* pVal)
+	private unsafe static int GetStdEquipmentCount(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, int* pVal)
 	{
 		if (pVal == null)
 		{
@@ -1493,7 +1493,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int SetStdEquipmentCount(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, int pVal)
+	private unsafe static int SetStdEquipmentCount(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, int pVal)
 	{
 		// ns resizes the record vector to pVal entries. The description and manufacturer accessors
 		// depend on that size.
@@ -1501,7 +1501,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int GetStdEquipmentDescription(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, int Index, std.WideString* pVal)
+	private unsafe static int GetStdEquipmentDescription(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, int Index, std.WideString* pVal)
 	{
 		// The description string sits 4 bytes into each 80-byte record. Index must be from 0 up to
 		// the count minus 1.
@@ -1509,7 +1509,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int SetStdEquipmentDescription(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, int Index, std.WideString* pVal)
+	private unsafe static int SetStdEquipmentDescription(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, int Index, std.WideString* pVal)
 	{
 		// This writes into the record in place. The record must already exist, which
 		// SetStdEquipmentCount ensures.
@@ -1517,7 +1517,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int GetStdEquipmentManufacturer(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, int Index, std.WideString* pVal)
+	private unsafe static int GetStdEquipmentManufacturer(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, int Index, std.WideString* pVal)
 	{
 		// The manufacturer string sits 40 bytes into each 80-byte record. The same index range
 		// applies.
@@ -1525,7 +1525,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int SetStdEquipmentManufacturer(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, int Index, std.WideString* pVal)
+	private unsafe static int SetStdEquipmentManufacturer(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, int Index, std.WideString* pVal)
 	{
 		// The same 80-byte stride and 40-byte offset as the getter; Index must be below the
 		// current count.
@@ -1533,7 +1533,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int SetDefault(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, [MarshalAs(UnmanagedType.U1)] bool pVal)
+	private unsafe static int SetDefault(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, [MarshalAs(UnmanagedType.U1)] bool pVal)
 	{
 		f->m_bDefault = pVal;
 		return 0;
@@ -1542,7 +1542,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// This returns E_POINTER when the out pointer is null.
 	/// </summary>
-	private unsafe static int GetDefault(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, bool* bVal)
+	private unsafe static int GetDefault(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, bool* bVal)
 	{
 		if (bVal == null)
 		{
@@ -1552,13 +1552,13 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int SetWorking(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, [MarshalAs(UnmanagedType.U1)] bool pVal)
+	private unsafe static int SetWorking(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, [MarshalAs(UnmanagedType.U1)] bool pVal)
 	{
 		f->m_bWorking = pVal;
 		return 0;
 	}
 
-	private unsafe static int GetWorking(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, bool* pVal)
+	private unsafe static int GetWorking(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, bool* pVal)
 	{
 		if (pVal == null)
 		{
@@ -1664,7 +1664,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// This walks the managed equipment list from the start, so each lookup costs O(index).
 	/// </summary>
-	private unsafe static Dial.Ralneren.LuminaireData.LuminaireDataTools.IEulumdatEquipment GetStdEquipment(Dial.Ralneren.LuminaireData.LuminaireDataTools.u* f, int index)
+	private unsafe static Dial.Ralneren.LuminaireData.LuminaireDataTools.IEulumdatEquipment GetStdEquipment(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, int index)
 	{
 		IntPtr pUnk = new IntPtr((void*)f->mp_pIEulumdat);
 		IEnumerator<Dial.Ralneren.LuminaireData.LuminaireDataTools.IEulumdatEquipment> enumerator = ((Dial.Ralneren.LuminaireData.LuminaireDataTools.IEulumdat)Marshal.GetObjectForIUnknown(pUnk)).StdEquipments.GetEnumerator();

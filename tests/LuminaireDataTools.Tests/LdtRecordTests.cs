@@ -10,9 +10,9 @@ public unsafe class LdtRecordTests
 
 	private static readonly string[] Doubles = { "TestLoad", "ExtFlux", "LampFlux", "Extent", "LampPower", "LumSkyX", "LumSkyY" };
 
-	private static u NewRecord()
+	private static LdtRecord NewRecord()
 	{
-		u record = default;
+		LdtRecord record = default;
 		foreach (std.WideString* s in new[] { &record.m_DescriptionText, &record.m_FileName, &record.m_LuminaireName, &record.m_LuminaireNumber, &record.m_FileName2, &record.m_Date })
 		{
 			NativeSide.Construct(s, "");
@@ -23,39 +23,39 @@ public unsafe class LdtRecordTests
 	private static IntPtr Entry(string name, params Type[] rest)
 	{
 		var parameters = new Type[rest.Length + 1];
-		parameters[0] = typeof(u*);
+		parameters[0] = typeof(LdtRecord*);
 		rest.CopyTo(parameters, 1);
 		return NativeSide.Entry(name, parameters);
 	}
 
-	private static void SetText(string name, u* record, int index, string text)
+	private static void SetText(string name, LdtRecord* record, int index, string text)
 	{
 		std.WideString s;
 		NativeSide.Construct(&s, text);
-		((delegate*<u*, int, std.WideString*, int>)Entry(name, typeof(int), typeof(std.WideString*)))(record, index, &s);
+		((delegate*<LdtRecord*, int, std.WideString*, int>)Entry(name, typeof(int), typeof(std.WideString*)))(record, index, &s);
 	}
 
-	private static string GetText(string name, u* record, int index)
+	private static string GetText(string name, LdtRecord* record, int index)
 	{
 		std.WideString s;
 		NativeSide.Construct(&s, "");
-		((delegate*<u*, int, std.WideString*, int>)Entry(name, typeof(int), typeof(std.WideString*)))(record, index, &s);
+		((delegate*<LdtRecord*, int, std.WideString*, int>)Entry(name, typeof(int), typeof(std.WideString*)))(record, index, &s);
 		return NativeSide.Read(&s);
 	}
 
-	private static int Count(u* record)
+	private static int Count(LdtRecord* record)
 	{
 		int count;
-		((delegate*<u*, int*, int>)Entry("GetStdEquipmentCount", typeof(int*)))(record, &count);
+		((delegate*<LdtRecord*, int*, int>)Entry("GetStdEquipmentCount", typeof(int*)))(record, &count);
 		return count;
 	}
 
-	private static void Resize(u* record, int count) => ((delegate*<u*, int, int>)Entry("SetStdEquipmentCount", typeof(int)))(record, count);
+	private static void Resize(LdtRecord* record, int count) => ((delegate*<LdtRecord*, int, int>)Entry("SetStdEquipmentCount", typeof(int)))(record, count);
 
 	[Fact]
 	public void NativeSideSetsAndReadsTheRecord()
 	{
-		u record = NewRecord();
+		LdtRecord record = NewRecord();
 		float* planes = stackalloc float[24];
 		float* angles = stackalloc float[37];
 		record.m_CPlanes = new std.FloatVector { First = planes, Rep = planes + 24, Last = planes + 24 };
@@ -64,38 +64,38 @@ public unsafe class LdtRecordTests
 		float symX, symY;
 		bool isDefault, isWorking;
 
-		((delegate*<u*, int, int>)Entry("SetLdtType", typeof(LuminairePutInGraphs.LDTType)))(&record, 2);
-		((delegate*<u*, int*, int>)Entry("GetLdtType", typeof(LuminairePutInGraphs.LDTType*)))(&record, &type);
-		((delegate*<u*, int, int>)Entry("SetSymmetry", typeof(LuminairePutInGraphs.LDTSymmetry)))(&record, 3);
-		((delegate*<u*, float, int>)Entry("SetCSymX", typeof(float)))(&record, 0.25f);
-		((delegate*<u*, float*, int>)Entry("GetCSymX", typeof(float*)))(&record, &symX);
-		((delegate*<u*, float, int>)Entry("SetCSymY", typeof(float)))(&record, 0.5f);
-		((delegate*<u*, float*, int>)Entry("GetCSymY", typeof(float*)))(&record, &symY);
-		((delegate*<u*, bool, int>)Entry("SetDefault", typeof(bool)))(&record, true);
-		((delegate*<u*, bool*, int>)Entry("GetDefault", typeof(bool*)))(&record, &isDefault);
-		((delegate*<u*, bool, int>)Entry("SetWorking", typeof(bool)))(&record, true);
-		((delegate*<u*, bool*, int>)Entry("GetWorking", typeof(bool*)))(&record, &isWorking);
-		((delegate*<u*, int*, int>)Entry("GetCPlaneCount", typeof(int*)))(&record, &planeCount);
-		((delegate*<u*, int*, int>)Entry("GetGAngleCount", typeof(int*)))(&record, &angleCount);
+		((delegate*<LdtRecord*, int, int>)Entry("SetLdtType", typeof(LuminairePutInGraphs.LDTType)))(&record, 2);
+		((delegate*<LdtRecord*, int*, int>)Entry("GetLdtType", typeof(LuminairePutInGraphs.LDTType*)))(&record, &type);
+		((delegate*<LdtRecord*, int, int>)Entry("SetSymmetry", typeof(LuminairePutInGraphs.LDTSymmetry)))(&record, 3);
+		((delegate*<LdtRecord*, float, int>)Entry("SetCSymX", typeof(float)))(&record, 0.25f);
+		((delegate*<LdtRecord*, float*, int>)Entry("GetCSymX", typeof(float*)))(&record, &symX);
+		((delegate*<LdtRecord*, float, int>)Entry("SetCSymY", typeof(float)))(&record, 0.5f);
+		((delegate*<LdtRecord*, float*, int>)Entry("GetCSymY", typeof(float*)))(&record, &symY);
+		((delegate*<LdtRecord*, bool, int>)Entry("SetDefault", typeof(bool)))(&record, true);
+		((delegate*<LdtRecord*, bool*, int>)Entry("GetDefault", typeof(bool*)))(&record, &isDefault);
+		((delegate*<LdtRecord*, bool, int>)Entry("SetWorking", typeof(bool)))(&record, true);
+		((delegate*<LdtRecord*, bool*, int>)Entry("GetWorking", typeof(bool*)))(&record, &isWorking);
+		((delegate*<LdtRecord*, int*, int>)Entry("GetCPlaneCount", typeof(int*)))(&record, &planeCount);
+		((delegate*<LdtRecord*, int*, int>)Entry("GetGAngleCount", typeof(int*)))(&record, &angleCount);
 		for (int i = 0; i < Doubles.Length; i++)
 		{
 			double value;
-			((delegate*<u*, double, int>)Entry("Set" + Doubles[i], typeof(double)))(&record, 100.5 + i);
-			((delegate*<u*, double*, int>)Entry("Get" + Doubles[i], typeof(double*)))(&record, &value);
+			((delegate*<LdtRecord*, double, int>)Entry("Set" + Doubles[i], typeof(double)))(&record, 100.5 + i);
+			((delegate*<LdtRecord*, double*, int>)Entry("Get" + Doubles[i], typeof(double*)))(&record, &value);
 			Assert.Equal(100.5 + i, value);
 		}
 		string[] setOnly = { "Dff", "Dlor", "Ulor", "Length", "Width", "Height" };
 		for (int i = 0; i < setOnly.Length; i++)
 		{
-			((delegate*<u*, double, int>)Entry("Set" + setOnly[i], typeof(double)))(&record, 0.75 + i);
+			((delegate*<LdtRecord*, double, int>)Entry("Set" + setOnly[i], typeof(double)))(&record, 0.75 + i);
 		}
 		foreach (string name in Texts)
 		{
 			std.WideString text;
 			NativeSide.Construct(&text, name + " of the luminaire");
-			((delegate*<u*, std.WideString*, int>)Entry("Set" + name, typeof(std.WideString*)))(&record, &text);
+			((delegate*<LdtRecord*, std.WideString*, int>)Entry("Set" + name, typeof(std.WideString*)))(&record, &text);
 			NativeSide.Construct(&text, "");
-			((delegate*<u*, std.WideString*, int>)Entry("Get" + name, typeof(std.WideString*)))(&record, &text);
+			((delegate*<LdtRecord*, std.WideString*, int>)Entry("Get" + name, typeof(std.WideString*)))(&record, &text);
 			Assert.Equal(name + " of the luminaire", NativeSide.Read(&text));
 		}
 
@@ -109,12 +109,12 @@ public unsafe class LdtRecordTests
 	[Fact]
 	public void EquipmentListGrowsShrinksAndKeepsEachIndexsTexts()
 	{
-		u record = NewRecord();
+		LdtRecord record = NewRecord();
 		var luminaire = new Luminaire();
 		luminaire.Equipments.Add(new Equipment { LampType = "LED" });
 		luminaire.Equipments.Add(new Equipment { LampType = "T5" });
 		record.mp_pIEulumdat = (void*)Marshal.GetIUnknownForObject(luminaire);
-		var equipment = (delegate*<u*, int, IEulumdatEquipment>)Entry("GetStdEquipment", typeof(int));
+		var equipment = (delegate*<LdtRecord*, int, IEulumdatEquipment>)Entry("GetStdEquipment", typeof(int));
 
 		Resize(&record, 3);
 		SetText("SetStdEquipmentDescription", &record, 1, "T5 lamp, 49 W");
@@ -137,12 +137,12 @@ public unsafe class LdtRecordTests
 	[Fact]
 	public void ANullOutPointerGivesEPointer()
 	{
-		u record = NewRecord();
+		LdtRecord record = NewRecord();
 		string[] getters = { "GetLdtType", "GetCPlaneCount", "GetCSymX", "GetGAngleCount", "GetCSymY", "GetTestLoad", "GetExtFlux", "GetLampFlux", "GetExtent", "GetLampPower", "GetLumSkyX", "GetLumSkyY", "GetStdEquipmentCount", "GetDefault", "GetWorking" };
 
 		foreach (string getter in getters)
 		{
-			Assert.Equal(NativeSide.E_POINTER, ((delegate*<u*, void*, int>)NativeSide.Entry(getter))(&record, null));
+			Assert.Equal(NativeSide.E_POINTER, ((delegate*<LdtRecord*, void*, int>)NativeSide.Entry(getter))(&record, null));
 		}
 	}
 }

@@ -4,7 +4,7 @@ namespace Dial.Ralneren.LuminaireData.LuminaireDataTools;
 /// The native LDT record: a luminaire's LDT data, its equipment records and the caller's
 /// IEulumdat as its COM IUnknown pointer.
 /// </summary>
-internal unsafe struct u
+internal unsafe struct LdtRecord
 {
 	internal std.WideString m_DescriptionText;
 
