@@ -972,7 +972,7 @@ internal unsafe partial class Module1
 		return f;
 	}
 
-	private unsafe static int GetSymmetry(Dial.Ralneren.LuminaireData.LuminaireDataTools.p* f, Dial.Ralneren.LuminairePutInGraphs.LDTSymmetry* pVal)
+	private unsafe static int GetSymmetry(Dial.Ralneren.LuminaireData.LuminaireDataTools.LightDistributionViewA* f, Dial.Ralneren.LuminairePutInGraphs.LDTSymmetry* pVal)
 	{
 		if (pVal == null)
 		{
@@ -985,7 +985,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int GetIsAbsolutePhotometry(Dial.Ralneren.LuminaireData.LuminaireDataTools.p* f, bool* bVal)
+	private unsafe static int GetIsAbsolutePhotometry(Dial.Ralneren.LuminaireData.LuminaireDataTools.LightDistributionViewA* f, bool* bVal)
 	{
 		// bVal is written without a null check; the caller must supply it.
 		IntPtr pUnk = new IntPtr((void*)f->mp_pIBasicLightDistribution);
@@ -994,7 +994,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int GetTotalFlux(Dial.Ralneren.LuminaireData.LuminaireDataTools.p* f, double* pVal)
+	private unsafe static int GetTotalFlux(Dial.Ralneren.LuminaireData.LuminaireDataTools.LightDistributionViewA* f, double* pVal)
 	{
 		// pVal is written without a null check; the caller must supply it.
 		IntPtr pUnk = new IntPtr((void*)f->mp_pIBasicLightDistribution);
@@ -1003,7 +1003,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int GetCPlanes(Dial.Ralneren.LuminaireData.LuminaireDataTools.p* f, int* pnPlanes, float** ppPlanes)
+	private unsafe static int GetCPlanes(Dial.Ralneren.LuminaireData.LuminaireDataTools.LightDistributionViewA* f, int* pnPlanes, float** ppPlanes)
 	{
 		// Both out pointers are checked before any allocation, so a failed call allocates nothing.
 		if (pnPlanes == null)
@@ -1036,7 +1036,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int GetGAngles(Dial.Ralneren.LuminaireData.LuminaireDataTools.p* f, int* pnAngles, float** ppAngles)
+	private unsafe static int GetGAngles(Dial.Ralneren.LuminaireData.LuminaireDataTools.LightDistributionViewA* f, int* pnAngles, float** ppAngles)
 	{
 		if (pnAngles == null)
 		{
@@ -1066,7 +1066,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int GetIValues(Dial.Ralneren.LuminaireData.LuminaireDataTools.p* f, int* pnCPlanes, int* pnGAngles, float** ppValues)
+	private unsafe static int GetIValues(Dial.Ralneren.LuminaireData.LuminaireDataTools.LightDistributionViewA* f, int* pnCPlanes, int* pnGAngles, float** ppValues)
 	{
 		// All three out pointers are checked first, so a failed call allocates nothing and writes
 		// no counts.
@@ -1113,7 +1113,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int GetLumLength(Dial.Ralneren.LuminaireData.LuminaireDataTools.q* f, double* pVal)
+	private unsafe static int GetLumLength(Dial.Ralneren.LuminaireData.LuminaireDataTools.PhotometricDataViewA* f, double* pVal)
 	{
 		if (pVal == null)
 		{
@@ -1126,7 +1126,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int GetLumWidth(Dial.Ralneren.LuminaireData.LuminaireDataTools.q* f, double* pVal)
+	private unsafe static int GetLumWidth(Dial.Ralneren.LuminaireData.LuminaireDataTools.PhotometricDataViewA* f, double* pVal)
 	{
 		if (pVal == null)
 		{
@@ -1138,7 +1138,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int GetLumHeightC0(Dial.Ralneren.LuminaireData.LuminaireDataTools.q* f, double* pVal)
+	private unsafe static int GetLumHeightC0(Dial.Ralneren.LuminaireData.LuminaireDataTools.PhotometricDataViewA* f, double* pVal)
 	{
 		if (pVal == null)
 		{
@@ -1150,7 +1150,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int GetLumHeightC90(Dial.Ralneren.LuminaireData.LuminaireDataTools.q* f, double* pVal)
+	private unsafe static int GetLumHeightC90(Dial.Ralneren.LuminaireData.LuminaireDataTools.PhotometricDataViewA* f, double* pVal)
 	{
 		if (pVal == null)
 		{
@@ -1162,7 +1162,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int GetLumHeightC180(Dial.Ralneren.LuminaireData.LuminaireDataTools.q* f, double* pVal)
+	private unsafe static int GetLumHeightC180(Dial.Ralneren.LuminaireData.LuminaireDataTools.PhotometricDataViewA* f, double* pVal)
 	{
 		if (pVal == null)
 		{
@@ -1174,7 +1174,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int GetLumHeightC270(Dial.Ralneren.LuminaireData.LuminaireDataTools.q* f, double* pVal)
+	private unsafe static int GetLumHeightC270(Dial.Ralneren.LuminaireData.LuminaireDataTools.PhotometricDataViewA* f, double* pVal)
 	{
 		if (pVal == null)
 		{
@@ -1834,7 +1834,7 @@ internal unsafe partial class Module1
 		}
 	}
 
-	private unsafe static int GetSymmetry(Dial.Ralneren.LuminaireData.LuminaireDataTools.bc* f, Dial.Ralneren.LuminairePutInGraphs.LDTSymmetry* pVal)
+	private unsafe static int GetSymmetry(Dial.Ralneren.LuminaireData.LuminaireDataTools.LightDistributionViewB* f, Dial.Ralneren.LuminairePutInGraphs.LDTSymmetry* pVal)
 	{
 		if (pVal == null)
 		{
@@ -1846,7 +1846,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int GetIsAbsolutePhotometry(Dial.Ralneren.LuminaireData.LuminaireDataTools.bc* f, bool* bVal)
+	private unsafe static int GetIsAbsolutePhotometry(Dial.Ralneren.LuminaireData.LuminaireDataTools.LightDistributionViewB* f, bool* bVal)
 	{
 		IntPtr pUnk = new IntPtr((void*)f->mp_pIBasicLightDistribution);
 		Dial.Ralneren.LuminaireData.LuminaireDataTools.IBasicLightDistribution basicLightDistribution = (Dial.Ralneren.LuminaireData.LuminaireDataTools.IBasicLightDistribution)Marshal.GetObjectForIUnknown(pUnk);
@@ -1854,7 +1854,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int GetTotalFlux(Dial.Ralneren.LuminaireData.LuminaireDataTools.bc* f, double* pVal)
+	private unsafe static int GetTotalFlux(Dial.Ralneren.LuminaireData.LuminaireDataTools.LightDistributionViewB* f, double* pVal)
 	{
 		IntPtr pUnk = new IntPtr((void*)f->mp_pIBasicLightDistribution);
 		Dial.Ralneren.LuminaireData.LuminaireDataTools.IBasicLightDistribution basicLightDistribution = (Dial.Ralneren.LuminaireData.LuminaireDataTools.IBasicLightDistribution)Marshal.GetObjectForIUnknown(pUnk);
@@ -1862,7 +1862,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int GetCPlanes(Dial.Ralneren.LuminaireData.LuminaireDataTools.bc* f, int* pnPlanes, float** ppPlanes)
+	private unsafe static int GetCPlanes(Dial.Ralneren.LuminaireData.LuminaireDataTools.LightDistributionViewB* f, int* pnPlanes, float** ppPlanes)
 	{
 		if (pnPlanes == null)
 		{
@@ -1893,7 +1893,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int GetGAngles(Dial.Ralneren.LuminaireData.LuminaireDataTools.bc* f, int* pnAngles, float** ppAngles)
+	private unsafe static int GetGAngles(Dial.Ralneren.LuminaireData.LuminaireDataTools.LightDistributionViewB* f, int* pnAngles, float** ppAngles)
 	{
 		if (pnAngles == null)
 		{
@@ -1924,7 +1924,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int GetIValues(Dial.Ralneren.LuminaireData.LuminaireDataTools.bc* f, int* pnCPlanes, int* pnGAngles, float** ppValues)
+	private unsafe static int GetIValues(Dial.Ralneren.LuminaireData.LuminaireDataTools.LightDistributionViewB* f, int* pnCPlanes, int* pnGAngles, float** ppValues)
 	{
 		if (pnCPlanes == null)
 		{
@@ -1967,7 +1967,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int GetSymmetry(Dial.Ralneren.LuminaireData.LuminaireDataTools.bd* f, Dial.Ralneren.LuminairePutInGraphs.LDTSymmetry* pVal)
+	private unsafe static int GetSymmetry(Dial.Ralneren.LuminaireData.LuminaireDataTools.LightDistributionViewC* f, Dial.Ralneren.LuminairePutInGraphs.LDTSymmetry* pVal)
 	{
 		if (pVal == null)
 		{
@@ -1979,7 +1979,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int GetIsAbsolutePhotometry(Dial.Ralneren.LuminaireData.LuminaireDataTools.bd* f, bool* bVal)
+	private unsafe static int GetIsAbsolutePhotometry(Dial.Ralneren.LuminaireData.LuminaireDataTools.LightDistributionViewC* f, bool* bVal)
 	{
 		IntPtr pUnk = new IntPtr((void*)f->mp_pIBasicLightDistribution);
 		Dial.Ralneren.LuminaireData.LuminaireDataTools.IBasicLightDistribution basicLightDistribution = (Dial.Ralneren.LuminaireData.LuminaireDataTools.IBasicLightDistribution)Marshal.GetObjectForIUnknown(pUnk);
@@ -1987,7 +1987,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int GetTotalFlux(Dial.Ralneren.LuminaireData.LuminaireDataTools.bd* f, double* pVal)
+	private unsafe static int GetTotalFlux(Dial.Ralneren.LuminaireData.LuminaireDataTools.LightDistributionViewC* f, double* pVal)
 	{
 		IntPtr pUnk = new IntPtr((void*)f->mp_pIBasicLightDistribution);
 		Dial.Ralneren.LuminaireData.LuminaireDataTools.IBasicLightDistribution basicLightDistribution = (Dial.Ralneren.LuminaireData.LuminaireDataTools.IBasicLightDistribution)Marshal.GetObjectForIUnknown(pUnk);
@@ -1995,7 +1995,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int GetCPlanes(Dial.Ralneren.LuminaireData.LuminaireDataTools.bd* f, int* pnPlanes, float** ppPlanes)
+	private unsafe static int GetCPlanes(Dial.Ralneren.LuminaireData.LuminaireDataTools.LightDistributionViewC* f, int* pnPlanes, float** ppPlanes)
 	{
 		if (pnPlanes == null)
 		{
@@ -2026,7 +2026,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int GetGAngles(Dial.Ralneren.LuminaireData.LuminaireDataTools.bd* f, int* pnAngles, float** ppAngles)
+	private unsafe static int GetGAngles(Dial.Ralneren.LuminaireData.LuminaireDataTools.LightDistributionViewC* f, int* pnAngles, float** ppAngles)
 	{
 		if (pnAngles == null)
 		{
@@ -2056,7 +2056,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int GetIValues(Dial.Ralneren.LuminaireData.LuminaireDataTools.bd* f, int* pnCPlanes, int* pnGAngles, float** ppValues)
+	private unsafe static int GetIValues(Dial.Ralneren.LuminaireData.LuminaireDataTools.LightDistributionViewC* f, int* pnCPlanes, int* pnGAngles, float** ppValues)
 	{
 		if (pnCPlanes == null)
 		{
@@ -2099,7 +2099,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int GetLumLength(Dial.Ralneren.LuminaireData.LuminaireDataTools.be* f, double* pVal)
+	private unsafe static int GetLumLength(Dial.Ralneren.LuminaireData.LuminaireDataTools.PhotometricDataViewB* f, double* pVal)
 	{
 		if (pVal == null)
 		{
@@ -2111,7 +2111,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int GetLumWidth(Dial.Ralneren.LuminaireData.LuminaireDataTools.be* f, double* pVal)
+	private unsafe static int GetLumWidth(Dial.Ralneren.LuminaireData.LuminaireDataTools.PhotometricDataViewB* f, double* pVal)
 	{
 		if (pVal == null)
 		{
@@ -2123,7 +2123,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int GetLumHeightC0(Dial.Ralneren.LuminaireData.LuminaireDataTools.be* f, double* pVal)
+	private unsafe static int GetLumHeightC0(Dial.Ralneren.LuminaireData.LuminaireDataTools.PhotometricDataViewB* f, double* pVal)
 	{
 		if (pVal == null)
 		{
@@ -2135,7 +2135,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int GetLumHeightC90(Dial.Ralneren.LuminaireData.LuminaireDataTools.be* f, double* pVal)
+	private unsafe static int GetLumHeightC90(Dial.Ralneren.LuminaireData.LuminaireDataTools.PhotometricDataViewB* f, double* pVal)
 	{
 		if (pVal == null)
 		{
@@ -2147,7 +2147,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int GetLumHeightC180(Dial.Ralneren.LuminaireData.LuminaireDataTools.be* f, double* pVal)
+	private unsafe static int GetLumHeightC180(Dial.Ralneren.LuminaireData.LuminaireDataTools.PhotometricDataViewB* f, double* pVal)
 	{
 		if (pVal == null)
 		{
@@ -2159,7 +2159,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static int GetLumHeightC270(Dial.Ralneren.LuminaireData.LuminaireDataTools.be* f, double* pVal)
+	private unsafe static int GetLumHeightC270(Dial.Ralneren.LuminaireData.LuminaireDataTools.PhotometricDataViewB* f, double* pVal)
 	{
 		if (pVal == null)
 		{

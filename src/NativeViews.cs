@@ -3,7 +3,7 @@ namespace Dial.Ralneren.LuminaireData.LuminaireDataTools;
 /// <summary>
 /// Native view of a caller's IBasicLightDistribution, held as its COM IUnknown pointer.
 /// </summary>
-internal unsafe struct p
+internal unsafe struct LightDistributionViewA
 {
 	internal void* mp_pIBasicLightDistribution;
 }
@@ -11,7 +11,7 @@ internal unsafe struct p
 /// <summary>
 /// Native view of a caller's IBasicLightDistribution, held as its COM IUnknown pointer.
 /// </summary>
-internal unsafe struct bc
+internal unsafe struct LightDistributionViewB
 {
 	internal void* mp_pIBasicLightDistribution;
 }
@@ -19,7 +19,7 @@ internal unsafe struct bc
 /// <summary>
 /// Native view of a caller's IBasicLightDistribution, held as its COM IUnknown pointer.
 /// </summary>
-internal unsafe struct bd
+internal unsafe struct LightDistributionViewC
 {
 	internal void* mp_pIBasicLightDistribution;
 }
@@ -27,7 +27,7 @@ internal unsafe struct bd
 /// <summary>
 /// Native view of a caller's IBasicPhotometricData, held as its COM IUnknown pointer.
 /// </summary>
-internal unsafe struct q
+internal unsafe struct PhotometricDataViewA
 {
 	internal void* mp_pIBasicPhotometricData;
 }
@@ -35,7 +35,7 @@ internal unsafe struct q
 /// <summary>
 /// Native view of a caller's IBasicPhotometricData, held as its COM IUnknown pointer.
 /// </summary>
-internal unsafe struct be
+internal unsafe struct PhotometricDataViewB
 {
 	internal void* mp_pIBasicPhotometricData;
 }

@@ -29,15 +29,15 @@ internal static unsafe class Program
 		var luminaire = new Luminaire();
 		void* caller = (void*)Marshal.GetIUnknownForObject(luminaire);
 		var adapter = new Eulumdat2Adapter { mp_pIEul2 = caller };
-		var view = new p { mp_pIBasicLightDistribution = caller };
+		var view = new LightDistributionViewA { mp_pIBasicLightDistribution = caller };
 		int lampType, position, symmetry, planeCount, valuePlanes, valueAngles;
 		float* planes, values;
 
 		((delegate*<Eulumdat2Adapter*, LuminairePutInGraphs.ElxLampType*, int>)Entry("GetLampType", typeof(Eulumdat2Adapter*), typeof(LuminairePutInGraphs.ElxLampType*)))(&adapter, (LuminairePutInGraphs.ElxLampType*)&lampType);
 		((delegate*<Eulumdat2Adapter*, int*, int>)Entry("GetMountingPosition", typeof(Eulumdat2Adapter*), typeof(int*)))(&adapter, &position);
-		((delegate*<p*, LuminairePutInGraphs.LDTSymmetry*, int>)Entry("GetSymmetry", typeof(p*), typeof(LuminairePutInGraphs.LDTSymmetry*)))(&view, (LuminairePutInGraphs.LDTSymmetry*)&symmetry);
-		((delegate*<p*, int*, float**, int>)Entry("GetCPlanes", typeof(p*), typeof(int*), typeof(float**)))(&view, &planeCount, &planes);
-		((delegate*<p*, int*, int*, float**, int>)Entry("GetIValues", typeof(p*), typeof(int*), typeof(int*), typeof(float**)))(&view, &valuePlanes, &valueAngles, &values);
+		((delegate*<LightDistributionViewA*, LuminairePutInGraphs.LDTSymmetry*, int>)Entry("GetSymmetry", typeof(LightDistributionViewA*), typeof(LuminairePutInGraphs.LDTSymmetry*)))(&view, (LuminairePutInGraphs.LDTSymmetry*)&symmetry);
+		((delegate*<LightDistributionViewA*, int*, float**, int>)Entry("GetCPlanes", typeof(LightDistributionViewA*), typeof(int*), typeof(float**)))(&view, &planeCount, &planes);
+		((delegate*<LightDistributionViewA*, int*, int*, float**, int>)Entry("GetIValues", typeof(LightDistributionViewA*), typeof(int*), typeof(int*), typeof(float**)))(&view, &valuePlanes, &valueAngles, &values);
 
 		std.WideString family;
 		fixed (char* text = "Recessed downlights")

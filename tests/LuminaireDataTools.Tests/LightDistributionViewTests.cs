@@ -32,9 +32,9 @@ public unsafe class LightDistributionViewTests
 	private static IntPtr Entry(string name, Type view, params Type[] outs) => NativeSide.Entry(name, new[] { view.MakePointerType() }.Concat(outs).ToArray());
 
 	[Theory]
-	[InlineData(typeof(p))]
-	[InlineData(typeof(bc))]
-	[InlineData(typeof(bd))]
+	[InlineData(typeof(LightDistributionViewA))]
+	[InlineData(typeof(LightDistributionViewB))]
+	[InlineData(typeof(LightDistributionViewC))]
 	public void LightViewsGiveTheDistributionInNativeBuffers(Type view)
 	{
 		Luminaire luminaire = Distribution();
@@ -61,8 +61,8 @@ public unsafe class LightDistributionViewTests
 	}
 
 	[Theory]
-	[InlineData(typeof(q))]
-	[InlineData(typeof(be))]
+	[InlineData(typeof(PhotometricDataViewA))]
+	[InlineData(typeof(PhotometricDataViewB))]
 	public void PhotometricViewsGiveTheDimensions(Type view)
 	{
 		void* caller = (void*)Marshal.GetIUnknownForObject(Distribution());
@@ -79,18 +79,18 @@ public unsafe class LightDistributionViewTests
 	}
 
 	[Theory]
-	[InlineData(typeof(p))]
-	[InlineData(typeof(bc))]
-	[InlineData(typeof(bd))]
-	[InlineData(typeof(q))]
-	[InlineData(typeof(be))]
+	[InlineData(typeof(LightDistributionViewA))]
+	[InlineData(typeof(LightDistributionViewB))]
+	[InlineData(typeof(LightDistributionViewC))]
+	[InlineData(typeof(PhotometricDataViewA))]
+	[InlineData(typeof(PhotometricDataViewB))]
 	public void ANullOutPointerGivesEPointerAndAllocatesNothing(Type view)
 	{
 		void* caller = (void*)Marshal.GetIUnknownForObject(Distribution());
 		int count = -1, count2 = -1;
 		float* buffer = (float*)1;
 
-		if (view == typeof(q) || view == typeof(be))
+		if (view == typeof(PhotometricDataViewA) || view == typeof(PhotometricDataViewB))
 		{
 			foreach (string dimension in Dimensions)
 			{
