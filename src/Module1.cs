@@ -1786,7 +1786,7 @@ internal unsafe partial class Module1
 	/// 52 bytes must equal the native size of UgrCalcData, because StructureToPtr writes the whole
 	/// struct into the block. Each call must be paired with FreeUgrCalcData.
 	/// </summary>
-	private unsafe static Dial.Ralneren.LuminaireData.LuminaireDataTools.bb* MarshalUgrCalcData(Dial.Ralneren.LuminaireData.LuminaireDataTools.bb* f, Dial.Ralneren.LuminaireData.LuminaireDataTools.UgrCalcData input)
+	private unsafe static Dial.Ralneren.LuminaireData.LuminaireDataTools.UgrCalcDataBlock* MarshalUgrCalcData(Dial.Ralneren.LuminaireData.LuminaireDataTools.UgrCalcDataBlock* f, Dial.Ralneren.LuminaireData.LuminaireDataTools.UgrCalcData input)
 	{
 		try
 		{
@@ -1804,7 +1804,7 @@ internal unsafe partial class Module1
 		}
 	}
 
-	private unsafe static void FreeUgrCalcData(Dial.Ralneren.LuminaireData.LuminaireDataTools.bb* f)
+	private unsafe static void FreeUgrCalcData(Dial.Ralneren.LuminaireData.LuminaireDataTools.UgrCalcDataBlock* f)
 	{
 		try
 		{
@@ -1818,7 +1818,7 @@ internal unsafe partial class Module1
 		}
 	}
 
-	private unsafe static Dial.Ralneren.LuminaireData.LuminaireDataTools.UgrCalcData ReadUgrCalcData(Dial.Ralneren.LuminaireData.LuminaireDataTools.bb* f)
+	private unsafe static Dial.Ralneren.LuminaireData.LuminaireDataTools.UgrCalcData ReadUgrCalcData(Dial.Ralneren.LuminaireData.LuminaireDataTools.UgrCalcDataBlock* f)
 	{
 		Dial.Ralneren.LuminaireData.LuminaireDataTools.UgrCalcData result;
 		try
@@ -2171,7 +2171,7 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	private unsafe static Dial.Ralneren.LuminaireData.LuminaireDataTools.bk* MarshalPolarLdcSettings(Dial.Ralneren.LuminaireData.LuminaireDataTools.bk* f, Dial.Ralneren.LuminaireData.LuminaireDataTools.PolarLdcSettings input)
+	private unsafe static Dial.Ralneren.LuminaireData.LuminaireDataTools.PolarLdcSettingsBlock* MarshalPolarLdcSettings(Dial.Ralneren.LuminaireData.LuminaireDataTools.PolarLdcSettingsBlock* f, Dial.Ralneren.LuminaireData.LuminaireDataTools.PolarLdcSettings input)
 	{
 		try
 		{
@@ -2189,7 +2189,7 @@ internal unsafe partial class Module1
 		}
 	}
 
-	private unsafe static void FreePolarLdcSettings(Dial.Ralneren.LuminaireData.LuminaireDataTools.bk* f)
+	private unsafe static void FreePolarLdcSettings(Dial.Ralneren.LuminaireData.LuminaireDataTools.PolarLdcSettingsBlock* f)
 	{
 		try
 		{
@@ -2202,7 +2202,7 @@ internal unsafe partial class Module1
 		}
 	}
 
-	private unsafe static Dial.Ralneren.LuminaireData.LuminaireDataTools.bl* MarshalCartLdcSettings(Dial.Ralneren.LuminaireData.LuminaireDataTools.bl* f, Dial.Ralneren.LuminaireData.LuminaireDataTools.CartLdcSettings input)
+	private unsafe static Dial.Ralneren.LuminaireData.LuminaireDataTools.CartLdcSettingsBlock* MarshalCartLdcSettings(Dial.Ralneren.LuminaireData.LuminaireDataTools.CartLdcSettingsBlock* f, Dial.Ralneren.LuminaireData.LuminaireDataTools.CartLdcSettings input)
 	{
 		try
 		{
@@ -2218,7 +2218,7 @@ internal unsafe partial class Module1
 		}
 	}
 
-	private unsafe static void FreeCartLdcSettings(Dial.Ralneren.LuminaireData.LuminaireDataTools.bl* f)
+	private unsafe static void FreeCartLdcSettings(Dial.Ralneren.LuminaireData.LuminaireDataTools.CartLdcSettingsBlock* f)
 	{
 		try
 		{
@@ -2231,7 +2231,7 @@ internal unsafe partial class Module1
 		}
 	}
 
-	private unsafe static Dial.Ralneren.LuminaireData.LuminaireDataTools.bm* MarshalConeDiagSettings(Dial.Ralneren.LuminaireData.LuminaireDataTools.bm* f, Dial.Ralneren.LuminaireData.LuminaireDataTools.ConeDiagSettings input)
+	private unsafe static Dial.Ralneren.LuminaireData.LuminaireDataTools.ConeDiagSettingsBlock* MarshalConeDiagSettings(Dial.Ralneren.LuminaireData.LuminaireDataTools.ConeDiagSettingsBlock* f, Dial.Ralneren.LuminaireData.LuminaireDataTools.ConeDiagSettings input)
 	{
 		try
 		{
@@ -2247,7 +2247,7 @@ internal unsafe partial class Module1
 		}
 	}
 
-	private unsafe static void FreeConeDiagSettings(Dial.Ralneren.LuminaireData.LuminaireDataTools.bm* f)
+	private unsafe static void FreeConeDiagSettings(Dial.Ralneren.LuminaireData.LuminaireDataTools.ConeDiagSettingsBlock* f)
 	{
 		try
 		{
@@ -2260,7 +2260,7 @@ internal unsafe partial class Module1
 		}
 	}
 
-	private unsafe static Dial.Ralneren.LuminaireData.LuminaireDataTools.bn* MarshalLuminanceDiagSettings(Dial.Ralneren.LuminaireData.LuminaireDataTools.bn* f, Dial.Ralneren.LuminaireData.LuminaireDataTools.LuminanceDiagSettings input)
+	private unsafe static Dial.Ralneren.LuminaireData.LuminaireDataTools.LuminanceDiagSettingsBlock* MarshalLuminanceDiagSettings(Dial.Ralneren.LuminaireData.LuminaireDataTools.LuminanceDiagSettingsBlock* f, Dial.Ralneren.LuminaireData.LuminaireDataTools.LuminanceDiagSettings input)
 	{
 		try
 		{
@@ -2276,7 +2276,7 @@ internal unsafe partial class Module1
 		}
 	}
 
-	private unsafe static void FreeLuminanceDiagSettings(Dial.Ralneren.LuminaireData.LuminaireDataTools.bn* f)
+	private unsafe static void FreeLuminanceDiagSettings(Dial.Ralneren.LuminaireData.LuminaireDataTools.LuminanceDiagSettingsBlock* f)
 	{
 		try
 		{
@@ -2289,7 +2289,7 @@ internal unsafe partial class Module1
 		}
 	}
 
-	private unsafe static Dial.Ralneren.LuminaireData.LuminaireDataTools.bo* MarshalUgrDiagSettings(Dial.Ralneren.LuminaireData.LuminaireDataTools.bo* f, Dial.Ralneren.LuminaireData.LuminaireDataTools.UgrDiagSettings input)
+	private unsafe static Dial.Ralneren.LuminaireData.LuminaireDataTools.UgrDiagSettingsBlock* MarshalUgrDiagSettings(Dial.Ralneren.LuminaireData.LuminaireDataTools.UgrDiagSettingsBlock* f, Dial.Ralneren.LuminaireData.LuminaireDataTools.UgrDiagSettings input)
 	{
 		try
 		{
@@ -2305,7 +2305,7 @@ internal unsafe partial class Module1
 		}
 	}
 
-	private unsafe static void FreeUgrDiagSettings(Dial.Ralneren.LuminaireData.LuminaireDataTools.bo* f)
+	private unsafe static void FreeUgrDiagSettings(Dial.Ralneren.LuminaireData.LuminaireDataTools.UgrDiagSettingsBlock* f)
 	{
 		try
 		{

@@ -5,7 +5,7 @@ namespace Dial.Ralneren.LuminaireData.LuminaireDataTools;
 /// <summary>
 /// The native block that a marshalled UgrCalcData lives in.
 /// </summary>
-internal struct bb
+internal struct UgrCalcDataBlock
 {
 	internal IntPtr Pointer;
 }
@@ -13,7 +13,7 @@ internal struct bb
 /// <summary>
 /// The native block that a marshalled PolarLdcSettings lives in.
 /// </summary>
-internal struct bk
+internal struct PolarLdcSettingsBlock
 {
 	internal IntPtr Pointer;
 }
@@ -21,7 +21,7 @@ internal struct bk
 /// <summary>
 /// The native block that a marshalled CartLdcSettings lives in.
 /// </summary>
-internal struct bl
+internal struct CartLdcSettingsBlock
 {
 	internal IntPtr Pointer;
 }
@@ -29,7 +29,7 @@ internal struct bl
 /// <summary>
 /// The native block that a marshalled ConeDiagSettings lives in.
 /// </summary>
-internal struct bm
+internal struct ConeDiagSettingsBlock
 {
 	internal IntPtr Pointer;
 }
@@ -37,7 +37,7 @@ internal struct bm
 /// <summary>
 /// The native block that a marshalled LuminanceDiagSettings lives in.
 /// </summary>
-internal struct bn
+internal struct LuminanceDiagSettingsBlock
 {
 	internal IntPtr Pointer;
 }
@@ -45,7 +45,7 @@ internal struct bn
 /// <summary>
 /// The native block that a marshalled UgrDiagSettings lives in.
 /// </summary>
-internal struct bo
+internal struct UgrDiagSettingsBlock
 {
 	internal IntPtr Pointer;
 }

@@ -7,7 +7,7 @@ namespace Dial.Ralneren.LuminaireData.LuminaireDataTools.Tests;
 
 public unsafe class SettingsBlockTests
 {
-	// Each block (bb, bk, bl, bm, bn, bo) holds the block's address as its only field.
+	// Each block (UgrCalcDataBlock and the settings blocks) holds the block's address as its only field.
 	private static void MarshalAndFree<T>(string name, int blockSize) where T : struct
 	{
 		IntPtr block = IntPtr.Zero;
