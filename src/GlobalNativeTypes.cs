@@ -1,7 +1,7 @@
 /// <summary>
-/// One pointer-sized slot that holds a GCHandle, written and read as a raw pointer.
+/// The C++ gcroot: one pointer-sized slot that holds a GCHandle, written and read as a raw pointer.
 /// </summary>
-internal unsafe struct bv
+internal unsafe struct gcroot
 {
 	internal void* Handle;
 }

@@ -112,7 +112,7 @@ internal unsafe partial class Module1
 		{
 			InitializeDefaultAppDomain(f);
 		}
-		SetHandleTarget((bv*)f, "The C++ module failed to load during appdomain initialization.\n");
+		SetHandleTarget((gcroot*)f, "The C++ module failed to load during appdomain initialization.\n");
 		_initatexit_app_domain();
 		initialized = 1;
 		RegisterUnloadHandler(f);

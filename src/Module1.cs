@@ -2463,7 +2463,7 @@ internal unsafe partial class Module1
 	{
 		// The message is set before re runs, so a failure there is reported as a default-appdomain
 		// failure.
-		SetHandleTarget((bv*)f, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+		SetHandleTarget((gcroot*)f, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
 		re();
 	}
 
@@ -2473,7 +2473,7 @@ internal unsafe partial class Module1
 	{
 		// The message is set before the handler is registered, so a failure names the registration
 		// step.
-		SetHandleTarget((bv*)f, "The C++ module failed to load during registration for the unload events.\n");
+		SetHandleTarget((gcroot*)f, "The C++ module failed to load during registration for the unload events.\n");
 		RegisterModuleUninitializer(OnDomainUnload);
 	}
 
@@ -2551,14 +2551,14 @@ internal unsafe partial class Module1
 	[SecurityCritical]
 	private unsafe static LanguageSupport* ConstructLanguageSupport(LanguageSupport* f)
 	{
-		AllocateHandle((bv*)f);
+		AllocateHandle((gcroot*)f);
 		return f;
 	}
 
 	[SecurityCritical]
 	private unsafe static void DestroyLanguageSupport(LanguageSupport* f)
 	{
-		FreeHandle((bv*)f);
+		FreeHandle((gcroot*)f);
 	}
 
 	[SecurityCritical]
@@ -2574,7 +2574,7 @@ internal unsafe partial class Module1
 		{
 			// The handle's target message is set before each stage. The catch then reports the
 			// stage that failed.
-			SetHandleTarget((bv*)f, "The C++ module failed to load.\n");
+			SetHandleTarget((gcroot*)f, "The C++ module failed to load.\n");
 			// The increment runs in the finally of an empty constrained try, so a thread abort
 			// cannot land between the increment and setting the flag.
 			RuntimeHelpers.PrepareConstrainedRegions();
@@ -2598,7 +2598,7 @@ internal unsafe partial class Module1
 			}
 			// The message passed on is the one current at the point of failure, read back from the
 			// handle.
-			ThrowModuleLoadException(GetHandleTarget((bv*)f), innerException);
+			ThrowModuleLoadException(GetHandleTarget((gcroot*)f), innerException);
 		}
 		catch
 		{
@@ -2606,13 +2606,13 @@ internal unsafe partial class Module1
 			{
 				CleanupAfterFailure(f, null);
 			}
-			ThrowModuleLoadException(GetHandleTarget((bv*)f), null);
+			ThrowModuleLoadException(GetHandleTarget((gcroot*)f), null);
 		}
 	}
 
 	[DebuggerStepThrough]
 	[SecuritySafeCritical]
-	private unsafe static bv* AllocateHandle(bv* f)
+	private unsafe static gcroot* AllocateHandle(gcroot* f)
 	{
 		// The handle is created with a null target and later holds the current failure message
 		// string. The raw pointer is stored in the first word of f.
@@ -2623,7 +2623,7 @@ internal unsafe partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	private unsafe static void FreeHandle(bv* f)
+	private unsafe static void FreeHandle(gcroot* f)
 	{
 		// The handle is rebuilt from the stored pointer and freed. The slot is then zeroed so
 		// a stale handle is never reused.
@@ -2635,7 +2635,7 @@ internal unsafe partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	private unsafe static bv* SetHandleTarget(bv* f, string t)
+	private unsafe static gcroot* SetHandleTarget(gcroot* f, string t)
 	{
 		// Only the target is replaced; the handle itself stays the same for the life of f.
 		IntPtr intPtr = new IntPtr(*(void**)f);
@@ -2645,7 +2645,7 @@ internal unsafe partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	private unsafe static string GetHandleTarget(bv* f)
+	private unsafe static string GetHandleTarget(gcroot* f)
 	{
 		IntPtr intPtr = new IntPtr(*(void**)f);
 		GCHandle result = (GCHandle)intPtr;

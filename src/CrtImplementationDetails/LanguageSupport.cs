@@ -5,5 +5,5 @@ namespace CrtImplementationDetails;
 /// </summary>
 internal struct LanguageSupport
 {
-	internal bv _failureMessage;
+	internal gcroot _failureMessage;
 }
