@@ -6,7 +6,7 @@ internal unsafe partial class Module1
 	/// Tidies a string: when built and on the heap, the first newSize chars go back into the
 	/// inline buffer and the heap buffer is freed. The string is then inline with newSize chars.
 	/// </summary>
-	private unsafe static void ke(std.WideString* f, bool built, uint newSize)
+	private unsafe static void TidyString(std.WideString* f, bool built, uint newSize)
 	{
 		if (built && 8 <= f->Capacity)
 		{
@@ -26,7 +26,7 @@ internal unsafe partial class Module1
 	/// Assigns count chars from ptr. Past the capacity, a heap buffer with room for count chars and
 	/// the terminator replaces the old storage.
 	/// </summary>
-	private unsafe static std.WideString* kf(std.WideString* f, char* ptr, uint count)
+	private unsafe static std.WideString* AssignChars(std.WideString* f, char* ptr, uint count)
 	{
 		char* buffer;
 		if (count > f->Capacity)
@@ -53,7 +53,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Assigns at most count chars of right, from pos on; uint.MaxValue takes all the rest.
 	/// </summary>
-	private unsafe static std.WideString* kf(std.WideString* f, std.WideString* right, uint pos, uint count)
+	private unsafe static std.WideString* AssignSubstring(std.WideString* f, std.WideString* right, uint pos, uint count)
 	{
 		uint rest = right->Size - pos;
 		if (count > rest)
@@ -61,14 +61,14 @@ internal unsafe partial class Module1
 			count = rest;
 		}
 		char* chars = (8 <= right->Capacity) ? (char*)right->Rep : (char*)right;
-		return kf(f, chars + pos, count);
+		return AssignChars(f, chars + pos, count);
 	}
 
 	/// <summary>
 	/// Resizes the equipment vector to count records. Records past count are destroyed; new ones
 	/// have Key 0, empty strings and zero numbers.
 	/// </summary>
-	private unsafe static void ns(std.EquipmentVector* f, uint count)
+	private unsafe static void ResizeEquipmentVector(std.EquipmentVector* f, uint count)
 	{
 		uint size = (uint)(((byte*)f->Rep - (byte*)f->First) / 80);
 		StdEquipment* end = (StdEquipment*)((byte*)f->First + count * 80);
@@ -76,7 +76,7 @@ internal unsafe partial class Module1
 		{
 			for (StdEquipment* ptr = end; ptr != f->Rep; ptr = (StdEquipment*)((byte*)ptr + 80))
 			{
-				oo(ptr, 0u);
+				DestroyStdEquipment(ptr, 0u);
 			}
 			f->Rep = end;
 		}
@@ -84,14 +84,14 @@ internal unsafe partial class Module1
 		{
 			if (count > (uint)(((byte*)f->Last - (byte*)f->First) / 80))
 			{
-				nz(f, count - size);
+				GrowEquipmentVector(f, count - size);
 				end = (StdEquipment*)((byte*)f->First + count * 80);
 			}
 			for (StdEquipment* ptr = f->Rep; ptr != end; ptr = (StdEquipment*)((byte*)ptr + 80))
 			{
 				*ptr = default(StdEquipment);
-				ke(&ptr->Desc, false, 0u);
-				ke(&ptr->MfrName, false, 0u);
+				TidyString(&ptr->Desc, false, 0u);
+				TidyString(&ptr->MfrName, false, 0u);
 			}
 			f->Rep = end;
 		}
@@ -101,7 +101,7 @@ internal unsafe partial class Module1
 	/// Makes room for count more records: the records are copied into new storage, half as large
 	/// again or as large as needed, and the old ones are destroyed and their block freed.
 	/// </summary>
-	private unsafe static void nz(std.EquipmentVector* f, uint count)
+	private unsafe static void GrowEquipmentVector(std.EquipmentVector* f, uint count)
 	{
 		uint size = (uint)(((byte*)f->Rep - (byte*)f->First) / 80);
 		uint capacity = (uint)(((byte*)f->Last - (byte*)f->First) / 80);
@@ -114,8 +114,8 @@ internal unsafe partial class Module1
 		StdEquipment* dst = first;
 		for (StdEquipment* ptr = f->First; ptr != f->Rep; ptr = (StdEquipment*)((byte*)ptr + 80))
 		{
-			hp(dst, ptr);
-			oo(ptr, 0u);
+			CopyConstructStdEquipment(dst, ptr);
+			DestroyStdEquipment(ptr, 0u);
 			dst = (StdEquipment*)((byte*)dst + 80);
 		}
 		if (f->First != null)
@@ -130,17 +130,17 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Copy-constructs a record into raw storage: empty strings first, then the assignment.
 	/// </summary>
-	private unsafe static void hp(StdEquipment* dst, StdEquipment* src)
+	private unsafe static void CopyConstructStdEquipment(StdEquipment* dst, StdEquipment* src)
 	{
-		ke(&dst->Desc, false, 0u);
-		ke(&dst->MfrName, false, 0u);
+		TidyString(&dst->Desc, false, 0u);
+		TidyString(&dst->MfrName, false, 0u);
 		AssignStdEquipment(dst, src);
 	}
 
 	/// <summary>
 	/// Destroys a record's strings; flags bit 1 also frees the record.
 	/// </summary>
-	private unsafe static void oo(StdEquipment* p, uint flags)
+	private unsafe static void DestroyStdEquipment(StdEquipment* p, uint flags)
 	{
 		DestroyString(&p->Desc);
 		DestroyString(&p->MfrName);

@@ -864,11 +864,11 @@ internal unsafe partial class Module1
 
 	private unsafe static std.WideString* ConstructWideString(std.WideString* f, char* _Ptr)
 	{
-		// Size and Capacity are zeroed before ke runs, so ke sees a fresh empty object and not
-		// leftover memory.
+		// Size and Capacity are zeroed before TidyString runs, so TidyString sees a fresh empty
+		// object and not leftover memory.
 		f->Size = 0;
 		f->Capacity = 0;
-		ke(f, false, 0u);
+		TidyString(f, false, 0u);
 		char* ptr;
 		uint num;
 		// The first char is tested before the loop, because the do-while always steps at least
@@ -889,18 +889,18 @@ internal unsafe partial class Module1
 			// null gives 2.
 			num = (uint)(ptr - _Ptr);
 		}
-		// Only the counted chars are passed to kf; the terminator is not included in num.
-		kf(f, _Ptr, num);
+		// Only the counted chars are passed to AssignChars; the terminator is not included in num.
+		AssignChars(f, _Ptr, num);
 		return f;
 	}
 
 	private unsafe static std.WideString* MoveAssignString(std.WideString* f, std.WideString* _Right)
 	{
-		// Self-assignment is skipped. Without this check, ke would release the buffer that is
-		// about to be moved in.
+		// Self-assignment is skipped. Without this check, TidyString would release the buffer that
+		// is about to be moved in.
 		if (f != _Right)
 		{
-			ke(f, true, 0u);
+			TidyString(f, true, 0u);
 			MoveStringFrom(f, _Right);
 		}
 		return f;
@@ -908,7 +908,7 @@ internal unsafe partial class Module1
 
 	private unsafe static void DestroyString(std.WideString* f)
 	{
-		ke(f, true, 0u);
+		TidyString(f, true, 0u);
 	}
 
 	private unsafe static void MoveStringFrom(std.WideString* f, std.WideString* _Right)
@@ -958,7 +958,7 @@ internal unsafe partial class Module1
 		f->Size = _Right->Size;
 		f->Capacity = _Right->Capacity;
 		// The source is reset last, leaving it a valid empty string that can be destroyed safely.
-		ke(_Right, false, 0u);
+		TidyString(_Right, false, 0u);
 	}
 
 	internal static std.WideString* AssignString(std.WideString* f, std.WideString* _Right)
@@ -967,7 +967,7 @@ internal unsafe partial class Module1
 		// _Right, starting at offset 0.
 		if (f != _Right)
 		{
-			kf(f, _Right, 0u, uint.MaxValue);
+			AssignSubstring(f, _Right, 0u, uint.MaxValue);
 		}
 		return f;
 	}
@@ -1495,9 +1495,9 @@ internal unsafe partial class Module1
 
 	private unsafe static int SetStdEquipmentCount(Dial.Ralneren.LuminaireData.LuminaireDataTools.LdtRecord* f, int pVal)
 	{
-		// ns resizes the record vector to pVal entries. The description and manufacturer accessors
-		// depend on that size.
-		ns(&f->m_DirectRatios, (uint)pVal);
+		// ResizeEquipmentVector resizes the record vector to pVal entries. The description and
+		// manufacturer accessors depend on that size.
+		ResizeEquipmentVector(&f->m_DirectRatios, (uint)pVal);
 		return 0;
 	}
 
@@ -1583,7 +1583,7 @@ internal unsafe partial class Module1
 			// made before writing at Rep.
 			if (f->Rep == f->Last)
 			{
-				nz(f, 1u);
+				GrowEquipmentVector(f, 1u);
 			}
 			Dial.Ralneren.LuminaireData.LuminaireDataTools.StdEquipment* ptr = f->Rep;
 			Dial.Ralneren.LuminaireData.LuminaireDataTools.StdEquipment* result = ptr;
@@ -1596,7 +1596,7 @@ internal unsafe partial class Module1
 				}
 				else
 				{
-					hp(ptr, _Val);
+					CopyConstructStdEquipment(ptr, _Val);
 					flag = true;
 				}
 			}
@@ -1619,10 +1619,10 @@ internal unsafe partial class Module1
 		num /= 80;
 		if (f->Rep == f->Last)
 		{
-			nz(f, 1u);
+			GrowEquipmentVector(f, 1u);
 		}
-		// The address is rebuilt after nz, because nz may have moved the storage and the old _Val
-		// pointer would then be stale.
+		// The address is rebuilt after GrowEquipmentVector, because it may have moved the storage
+		// and the old _Val pointer would then be stale.
 		Dial.Ralneren.LuminaireData.LuminaireDataTools.StdEquipment* element = (Dial.Ralneren.LuminaireData.LuminaireDataTools.StdEquipment*)((byte*)f->First + num * 80);
 		Dial.Ralneren.LuminaireData.LuminaireDataTools.StdEquipment* ptr2 = f->Rep;
 		Dial.Ralneren.LuminaireData.LuminaireDataTools.StdEquipment* result2 = ptr2;
@@ -1635,7 +1635,7 @@ internal unsafe partial class Module1
 			}
 			else
 			{
-				hp(ptr2, element);
+				CopyConstructStdEquipment(ptr2, element);
 				flag2 = true;
 			}
 		}
@@ -1705,7 +1705,7 @@ internal unsafe partial class Module1
 			// each record release their own buffers.
 			for (Dial.Ralneren.LuminaireData.LuminaireDataTools.StdEquipment* end = f->Rep; ptr != end; ptr = (Dial.Ralneren.LuminaireData.LuminaireDataTools.StdEquipment*)((byte*)ptr + 80))
 			{
-				oo(ptr, 0u);
+				DestroyStdEquipment(ptr, 0u);
 			}
 			delete(f->First);
 			// All three pointers are nulled so the vector reads as empty and a later tidy skips
@@ -1738,7 +1738,7 @@ internal unsafe partial class Module1
 		Dial.Ralneren.LuminaireData.LuminaireDataTools.StdEquipment* ptr = f->First;
 		for (Dial.Ralneren.LuminaireData.LuminaireDataTools.StdEquipment* end = f->Rep; ptr != end; ptr = (Dial.Ralneren.LuminaireData.LuminaireDataTools.StdEquipment*)((byte*)ptr + 80))
 		{
-			oo(ptr, 0u);
+			DestroyStdEquipment(ptr, 0u);
 		}
 		// Setting Rep to First makes the count 0 while the block stays allocated.
 		f->Rep = f->First;
