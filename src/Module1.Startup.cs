@@ -10,40 +10,40 @@ internal unsafe partial class Module1
 	/// The per-process part of the module has started.
 	/// </summary>
 	[FixedAddressValueType]
-	internal static bool gr;
+	internal static bool perProcessInitialized;
 
 	/// <summary>
 	/// The native part of the module has started.
 	/// </summary>
 	[FixedAddressValueType]
-	internal static bool gt;
+	internal static bool nativeInitialized;
 
 	/// <summary>
 	/// The native part was started by the module start, which therefore tears it down.
 	/// </summary>
 	[FixedAddressValueType]
-	internal static bool gx;
+	internal static bool nativeInitializedByModule;
 
 	[FixedAddressValueType]
-	internal static bool gs;
+	internal static bool startupFlag;
 
 	/// <summary>
 	/// This counts the app domains that use the module; the last one to go ends the process part.
 	/// </summary>
 	[FixedAddressValueType]
-	internal static int gu;
+	internal static int domainCount;
 
 	/// <summary>
 	/// The slot count, start and end of the process exit list; start and end are stored encoded.
 	/// </summary>
 	[FixedAddressValueType]
-	internal static uint hb;
+	internal static uint __exit_list_size;
 
 	[FixedAddressValueType]
-	internal static void** hc;
+	internal static void** __onexitbegin_m;
 
 	[FixedAddressValueType]
-	internal static void** hd;
+	internal static void** __onexitend_m;
 
 	/// <summary>
 	/// uint.MaxValue means that no loader-lock entry point is running.
@@ -76,7 +76,7 @@ internal unsafe partial class Module1
 	/// The module has a per-process part: its process exit list.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	private static bool ra()
+	private static bool HasPerProcessPart()
 	{
 		return true;
 	}
@@ -85,7 +85,7 @@ internal unsafe partial class Module1
 	/// The module has no native initializers.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	private static bool rb()
+	private static bool HasNativeInitializers()
 	{
 		return false;
 	}
@@ -94,10 +94,10 @@ internal unsafe partial class Module1
 	/// The default domain's part of the start: the process exit list is set up once.
 	/// </summary>
 	[SecurityCritical]
-	private static void re()
+	private static void InitializePerProcess()
 	{
 		_initatexit_m();
-		gr = true;
+		perProcessInitialized = true;
 	}
 
 	/// <summary>
@@ -105,7 +105,7 @@ internal unsafe partial class Module1
 	/// load the library there.
 	/// </summary>
 	[SecurityCritical]
-	private unsafe static void rs(LanguageSupport* f)
+	private unsafe static void RunStartSequence(LanguageSupport* f)
 	{
 		isDefaultDomain = AppDomain.CurrentDomain.IsDefaultAppDomain();
 		if (NeedsInitialization())
@@ -122,7 +122,7 @@ internal unsafe partial class Module1
 	/// The last domain that used the module is gone: the process part ends.
 	/// </summary>
 	[SecurityCritical]
-	private unsafe static void rv()
+	private unsafe static void UninitializePerProcess()
 	{
 		NativeExitCallback(null);
 	}
@@ -143,7 +143,7 @@ internal unsafe partial class Module1
 	[SecurityCritical]
 	private unsafe static void _exit_callback()
 	{
-		RunExitList(ref hc, ref hd);
+		RunExitList(ref __onexitbegin_m, ref __onexitend_m);
 		ExitLockReference();
 	}
 
@@ -175,7 +175,7 @@ internal unsafe partial class Module1
 	/// Keeps the lock object in a new GCHandle.
 	/// </summary>
 	[SecurityCritical]
-	private static void si(object value)
+	private static void StoreLockObject(object value)
 	{
 		lockHandle = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
 	}
@@ -184,7 +184,7 @@ internal unsafe partial class Module1
 	/// The lock object, or null when there is none.
 	/// </summary>
 	[SecuritySafeCritical]
-	private static object sj()
+	private static object GetLockObject()
 	{
 		ValueType handle = GetLockHandle();
 		if (handle == null)
@@ -198,7 +198,7 @@ internal unsafe partial class Module1
 	/// Frees the lock object's handle.
 	/// </summary>
 	[SecurityCritical]
-	private static void sk()
+	private static void FreeLockHandle()
 	{
 		ValueType handle = GetLockHandle();
 		if (handle != null)

@@ -2404,13 +2404,13 @@ internal unsafe partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	private unsafe static bool NeedsInitialization()
 	{
-		// The module needs initialization if ra holds and gr is unset. Otherwise rb must hold, gt
-		// must be unset, and native startup must still be uninitialized.
-		if (ra() && !gr)
+		// The module needs initialization if its per-process part has not started. Otherwise it must
+		// have native initializers, not yet started, and native startup must still be uninitialized.
+		if (HasPerProcessPart() && !perProcessInitialized)
 		{
 			return true;
 		}
-		if (rb() && !gt && __native_startup_state == __enative_startup_state.__uninitialized)
+		if (HasNativeInitializers() && !nativeInitialized && __native_startup_state == __enative_startup_state.__uninitialized)
 		{
 			return true;
 		}
@@ -2420,7 +2420,7 @@ internal unsafe partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	private static bool ReadStartupFlag()
 	{
-		return gs;
+		return startupFlag;
 	}
 
 	private static void ResetInitialized()
@@ -2461,10 +2461,10 @@ internal unsafe partial class Module1
 	[SecurityCritical]
 	private unsafe static void InitializeDefaultAppDomain(LanguageSupport* f)
 	{
-		// The message is set before re runs, so a failure there is reported as a default-appdomain
-		// failure.
+		// The message is set before InitializePerProcess runs, so a failure there is reported as a
+		// default-appdomain failure.
 		SetHandleTarget((gcroot*)f, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-		re();
+		InitializePerProcess();
 	}
 
 	[SecurityCritical]
@@ -2489,16 +2489,16 @@ internal unsafe partial class Module1
 		// The native exit callback runs first. The startup flags are cleared afterwards, so a new
 		// start sees the module as uninitialized.
 		_exit_callback();
-		gr = false;
-		// The runtime is torn down and the startup state is reset only when gx was set; gx is
-		// cleared so this happens once.
-		if (gx)
+		perProcessInitialized = false;
+		// The runtime is torn down and the startup state is reset only when the module start began
+		// the native part; the flag is cleared so this happens once.
+		if (nativeInitializedByModule)
 		{
 			_cexit();
 			__native_startup_state = __enative_startup_state.__uninitialized;
-			gx = false;
+			nativeInitializedByModule = false;
 		}
-		gt = false;
+		nativeInitialized = false;
 		return 0;
 	}
 
@@ -2511,13 +2511,13 @@ internal unsafe partial class Module1
 		// the exit work runs at most once per domain.
 		if (initialized != 0 && Interlocked.Exchange(ref uninitialized, 1) == 0)
 		{
-			// The decrement result is captured before the callbacks run. rv runs only when this
-			// was the last reference.
-			bool num = Interlocked.Decrement(ref gu) == 0;
+			// The decrement result is captured before the callbacks run. UninitializePerProcess runs
+			// only when this was the last reference.
+			bool lastDomain = Interlocked.Decrement(ref domainCount) == 0;
 			RunAppExitCallback();
-			if (num)
+			if (lastDomain)
 			{
-				rv();
+				UninitializePerProcess();
 			}
 		}
 	}
@@ -2529,13 +2529,13 @@ internal unsafe partial class Module1
 	{
 		try
 		{
-			// When the count reaches zero, this was the last reference and rv runs after the
-			// app-exit callback. Any failure is wrapped together with the original exception.
-			bool num = Interlocked.Decrement(ref gu) == 0;
+			// When the count reaches zero, this was the last reference and UninitializePerProcess runs
+			// after the app-exit callback. Any failure is wrapped together with the original exception.
+			bool lastDomain = Interlocked.Decrement(ref domainCount) == 0;
 			RunAppExitCallback();
-			if (num)
+			if (lastDomain)
 			{
-				rv();
+				UninitializePerProcess();
 			}
 		}
 		catch (Exception nestedException)
@@ -2583,10 +2583,10 @@ internal unsafe partial class Module1
 			}
 			finally
 			{
-				Interlocked.Increment(ref gu);
+				Interlocked.Increment(ref domainCount);
 				flag = true;
 			}
-			rs(f);
+			RunStartSequence(f);
 		}
 		catch (Exception innerException)
 		{
@@ -2671,9 +2671,9 @@ internal unsafe partial class Module1
 	[DebuggerStepThrough]
 	private static void SetLockObject(object value)
 	{
-		// The old handle pointer is dropped before si stores the new object.
+		// The old handle pointer is dropped before StoreLockObject stores the new object.
 		lockHandle = null;
-		si(value);
+		StoreLockObject(value);
 	}
 
 	[SecuritySafeCritical]
@@ -2681,7 +2681,7 @@ internal unsafe partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	private unsafe static bool IsLockCreated()
 	{
-		if (sj() != null)
+		if (GetLockObject() != null)
 		{
 			return true;
 		}
@@ -2707,11 +2707,11 @@ internal unsafe partial class Module1
 	private static void RemoveLockReference()
 	{
 		lockRefCount--;
-		// The object is handed to sk only when the last reference goes away. Calls to add and
-		// remove must be balanced.
+		// The object is handed to FreeLockHandle only when the last reference goes away. Calls to add
+		// and remove must be balanced.
 		if (lockRefCount == 0)
 		{
-			sk();
+			FreeLockHandle();
 		}
 	}
 
@@ -2752,10 +2752,10 @@ internal unsafe partial class Module1
 			IntPtr intPtr = Marshal.AllocHGlobal(128);
 			// The list start is stored encoded, as EncodePointer returns it. It must be passed
 			// through DecodePointer before use.
-			hc = (void**)EncodePointer(intPtr.ToPointer());
+			__onexitbegin_m = (void**)EncodePointer(intPtr.ToPointer());
 			// Start equal to end means the exit list is empty.
-			hd = hc;
-			hb = 32u;
+			__onexitend_m = __onexitbegin_m;
+			__exit_list_size = 32u;
 			result = 1;
 		}
 		return result;

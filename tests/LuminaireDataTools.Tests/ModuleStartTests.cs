@@ -30,12 +30,12 @@ public unsafe class ModuleStartTests
 		ModuleUninitializer uninitializer = ModuleUninitializer._ModuleUninitializer;
 		Assert.Contains(uninitializer.ToArray(), handler => ((EventHandler)handler).Method.Name == "OnDomainUnload");
 		Assert.True(Module1.__onexitbegin_app_domain != null);
-		Assert.True(Module1.hc != null);
+		Assert.True(Module1.__onexitbegin_m != null);
 		Assert.True(Module1.lockHandle != null);
 
 		Append(ref Module1.__onexitend_app_domain, &AppExit1);
 		Append(ref Module1.__onexitend_app_domain, &AppExit2);
-		Append(ref Module1.hd, &ProcessExit);
+		Append(ref Module1.__onexitend_m, &ProcessExit);
 		uninitializer.AddHandler((s, e) => Log.Add("handler 1"));
 		uninitializer.AddHandler((s, e) => Log.Add("handler 2"));
 		MethodInfo unload = typeof(ModuleUninitializer).GetMethod("SingletonDomainUnload", BindingFlags.NonPublic | BindingFlags.Instance);
