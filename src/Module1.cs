@@ -405,18 +405,18 @@ internal unsafe partial class Module1
 		{
 			return string.Empty;
 		}
-		char* capacity;
+		char* chars;
 		// This follows the same small-buffer rule as MoveStringFrom. Capacity 8 or more means Rep
 		// holds the heap pointer; otherwise the characters start at the object itself.
 		if (8 <= s->Capacity)
 		{
-			capacity = (char*)s->Rep;
+			chars = (char*)s->Rep;
 		}
 		else
 		{
-			capacity = (char*)s;
+			chars = (char*)s;
 		}
-		IntPtr ptr = new IntPtr(capacity);
+		IntPtr ptr = new IntPtr(chars);
 		// PtrToStringUni reads up to the first null char, not up to Size. The buffer must
 		// therefore be null-terminated, and an embedded null cuts the text short.
 		return Marshal.PtrToStringUni(ptr);
@@ -1763,14 +1763,14 @@ internal unsafe partial class Module1
 	/// Field-by-field assignment. The two strings go through AssignString so each record keeps its
 	/// own buffer; the plain values are copied directly.
 	/// </summary>
-	private unsafe static Dial.Ralneren.LuminaireData.LuminaireDataTools.StdEquipment* AssignStdEquipment(Dial.Ralneren.LuminaireData.LuminaireDataTools.StdEquipment* f, Dial.Ralneren.LuminaireData.LuminaireDataTools.StdEquipment* A_0)
+	private unsafe static Dial.Ralneren.LuminaireData.LuminaireDataTools.StdEquipment* AssignStdEquipment(Dial.Ralneren.LuminaireData.LuminaireDataTools.StdEquipment* f, Dial.Ralneren.LuminaireData.LuminaireDataTools.StdEquipment* _Right)
 	{
-		f->Key = A_0->Key;
-		AssignString(&f->Desc, &A_0->Desc);
-		f->Power = A_0->Power;
-		AssignString(&f->MfrName, &A_0->MfrName);
-		f->Qty = A_0->Qty;
-		f->Details = A_0->Details;
+		f->Key = _Right->Key;
+		AssignString(&f->Desc, &_Right->Desc);
+		f->Power = _Right->Power;
+		AssignString(&f->MfrName, &_Right->MfrName);
+		f->Qty = _Right->Qty;
+		f->Details = _Right->Details;
 		return f;
 	}
 
@@ -2741,11 +2741,10 @@ internal unsafe partial class Module1
 	[DebuggerStepThrough]
 	private unsafe static int _initatexit_m()
 	{
-		bool flag = true;
 		// result stays 0 when the lock reference fails, so callers can tell that no list was set
 		// up.
 		int result = 0;
-		if (EnterLockReference() == flag)
+		if (EnterLockReference())
 		{
 			// 128 bytes hold 32 entries of 4 bytes each, which matches the size of 32 recorded
 			// below.
@@ -2765,8 +2764,7 @@ internal unsafe partial class Module1
 	[DebuggerStepThrough]
 	private unsafe static int _initatexit_app_domain()
 	{
-		bool flag = true;
-		if (EnterLockReference() == flag)
+		if (EnterLockReference())
 		{
 			// This is the app-domain list, with the same 32 slots in 128 bytes. begin equals end,
 			// so the list is empty.
